@@ -7,12 +7,12 @@ public partial class AllyBehaviour : MonoBehaviour
 {
     /// <summary>
     /// Shows one floating text over a target slot. Enemy slots are 4 and up, because the code reads
-    /// EnemyManager.enemies[target - 4]. switchCase chooses the kind of message, and -1 hides both
+    /// EnemyManager.enemies[target - 4]. num chooses the kind of message, and -1 hides both
     /// text layers. Any value not listed does nothing.
     /// </summary>
-    public void ManageTexts(int switchCase, int target)
+    public void ManageTexts(int num, int target)
     {
-        switch (switchCase)
+        switch (num)
         {
             // Attack
             case 0:
@@ -717,27 +717,27 @@ public partial class AllyBehaviour : MonoBehaviour
     /// Example: if slots 0 and 2 are empty, targets 4 and 5 become 5 and 7, which are the living
     /// enemies in slots 1 and 3.
     /// </summary>
-    void SelectAlive(int target1, int target2, int target3, int target4)
+    void SelectAlive(int theEnemy1, int theEnemy2, int theEnemy3 = -1, int theEnemy4 = -1)
     {
-        enemyObj1 = target1;
-        enemyObj2 = target2;
-        enemyObj3 = target3;
-        enemyObj4 = target4;
+        enemyObj1 = theEnemy1;
+        enemyObj2 = theEnemy2;
+        enemyObj3 = theEnemy3;
+        enemyObj4 = theEnemy4;
 
-        // enemyObj1 is shifted without checking for -1, so target1 must always be a real target.
+        // enemyObj1 is shifted without checking for -1, so theEnemy1 must always be a real target.
         // The other three targets are only shifted when they are not -1.
         if (EnemyManager.enemies[0] == null)
         {
             enemyObj1 += 1;
-            if (target2 != -1)
+            if (theEnemy2 != -1)
             {
                 enemyObj2 += 1;
             }
-            if (target3 != -1)
+            if (theEnemy3 != -1)
             {
                 enemyObj3 += 1;
             }
-            if (target4 != -1)
+            if (theEnemy4 != -1)
             {
                 enemyObj4 += 1;
             }
@@ -751,16 +751,16 @@ public partial class AllyBehaviour : MonoBehaviour
             {
                 enemyObj1 += 1;
             }
-            if (target2 != -1)
+            if (theEnemy2 != -1)
             {
 
                 enemyObj2 += 1;
             }
-            if (target3 != -1)
+            if (theEnemy3 != -1)
             {
                 enemyObj3 += 1;
             }
-            if (target4 != -1)
+            if (theEnemy4 != -1)
             {
                 enemyObj4 += 1;
             }
@@ -773,7 +773,7 @@ public partial class AllyBehaviour : MonoBehaviour
             {
                 enemyObj1 += 1;
             }
-            if (target2 != -1)
+            if (theEnemy2 != -1)
             {
 
                 // enemyObj2 already moved for slot 0, so here it only needs to check slot 1 or its
@@ -783,11 +783,11 @@ public partial class AllyBehaviour : MonoBehaviour
                     enemyObj2 += 1;
                 }
             }
-            if (target3 != -1)
+            if (theEnemy3 != -1)
             {
                 enemyObj3 += 1;
             }
-            if (target4 != -1)
+            if (theEnemy4 != -1)
             {
                 enemyObj4 += 1;
             }
@@ -800,21 +800,21 @@ public partial class AllyBehaviour : MonoBehaviour
             {
                 enemyObj1 += 1;
             }
-            if (target2 != -1)
+            if (theEnemy2 != -1)
             {
                 if ((EnemyManager.enemies[1] == null && EnemyManager.enemies[2] == null) || enemyObj2 >= 7)
                 {
                     enemyObj2 += 1;
                 }
             }
-            if (target3 != -1)
+            if (theEnemy3 != -1)
             {
                 if ((EnemyManager.enemies[2] == null) || enemyObj3 >= 7)
                 {
                     enemyObj3 += 1;
                 }
             }
-            if (target4 != -1)
+            if (theEnemy4 != -1)
             {
                 enemyObj4 += 1;
             }

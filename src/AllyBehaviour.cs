@@ -228,7 +228,7 @@ public partial class AllyBehaviour : MonoBehaviour
     /// same index selects from whichever array is used, so each array must be long enough for the
     /// indices passed in with that flag.
     /// </summary>
-    private void ControlSpellSfx(int target, int audio, bool repetido)
+    private void ControlSpellSfx(int target, int audio, bool repetido = false)
     {
         if (!repetido)
         {

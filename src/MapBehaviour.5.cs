@@ -1,4 +1,3 @@
-using Mkey;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
