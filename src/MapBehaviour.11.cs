@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
+using System.Linq;
 
 public partial class MapBehaviour : MonoBehaviour
 {
@@ -67,5 +68,64 @@ public partial class MapBehaviour : MonoBehaviour
                 spellASv2[mapSlot].Play();
             }
         }
+    }
+
+    /// <summary>
+    /// Enemy ids of each realm, in the bands the quests use: maps up to 20, 21 to 40, 41 to 43,
+    /// 44 to 63, 64 to 66 and 67 to 86.
+    /// </summary>
+    private int[] RealmEnemies()
+    {
+        int map = SelecMapManager.mapSelectedNum;
+        if (map <= 20) return new[] { 1, 2, 3, 4, 5, 6, 7, 10, 11 };
+        if (map <= 40) return new[] { 12, 13, 14, 15, 16 };
+        if (map <= 43) return new[] { 17, 24 };
+        if (map <= 63) return new[] { 18, 19, 20, 21, 22, 23 };
+        if (map <= 66) return new[] { 25, 26, 27 };
+        return new[] { 28, 29, 30, 31, 32, 33 };
+    }
+
+    /// <summary>
+    /// Boss of each realm, by the same bands.
+    /// </summary>
+    private int RealmBoss()
+    {
+        int map = SelecMapManager.mapSelectedNum;
+        if (map <= 20) return 9;
+        if (map <= 40) return 17;
+        if (map <= 43) return 24;
+        if (map <= 63) return 23;
+        if (map <= 66) return 26;
+        return 34;
+    }
+
+    /// <summary>
+    /// Fills the enemy slots for a tile fight: two to four different enemies of the map's realm,
+    /// then scaled to the difficulty. Slots left over are emptied.
+    /// </summary>
+    private void InitRandomCombats()
+    {
+        int[] pool = RealmEnemies().OrderBy(p => UnityEngine.Random.Range(0, 1000)).ToArray();
+        int count = UnityEngine.Random.Range(2, Mathf.Min(4, pool.Length) + 1);
+        for (int i = 0; i < 4; i++)
+        {
+            EnemyManager.enemies[i] = i < count ? EnemyManager.enemyRoster.Where(p => p.Id == pool[i]).FirstOrDefault() : null;
+        }
+        ChangeEnemiesDifficulty();
+    }
+
+    /// <summary>
+    /// Fills the enemy slots for the map's boss fight: the realm's boss in the middle with two
+    /// enemies of its realm beside it, scaled to the difficulty.
+    /// </summary>
+    private void InitRandomBossCombats()
+    {
+        int boss = RealmBoss();
+        int[] pool = RealmEnemies().Where(p => p != boss).OrderBy(p => UnityEngine.Random.Range(0, 1000)).ToArray();
+        EnemyManager.enemies[0] = EnemyManager.enemyRoster.Where(p => p.Id == pool[0]).FirstOrDefault();
+        EnemyManager.enemies[1] = EnemyManager.enemyRoster.Where(p => p.Id == boss).FirstOrDefault();
+        EnemyManager.enemies[2] = pool.Length > 1 ? EnemyManager.enemyRoster.Where(p => p.Id == pool[1]).FirstOrDefault() : null;
+        EnemyManager.enemies[3] = null;
+        ChangeEnemiesDifficulty();
     }
 }

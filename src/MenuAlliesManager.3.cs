@@ -299,4 +299,30 @@ public partial class MenuAlliesManager : MonoBehaviour
         }            
     }
 
+    /// <summary>
+    /// Brings the spell levels of the ally in slot num into the skill catalogue, beside ActuAscend
+    /// and ActuStatsAllies. An id of 0 marks an empty slot.
+    /// </summary>
+    private void ActuLvlSpells(int num)
+    {
+        if (allySlotIdTemp[num] != 0)
+        {
+            ActuLvlSpells(InitManager.allyRoster.Where(p => p.Id == allySlotIdTemp[num]).FirstOrDefault());
+        }
+    }
+
+    /// <summary>
+    /// Sets the Level of the ally's three spells in InitManager.spellRoster to the ally's
+    /// LevelSpell1..3.
+    /// </summary>
+    public static void ActuLvlSpells(Ally ally)
+    {
+        int[] ids = { ally.IdSpell1, ally.IdSpell2, ally.IdSpell3 };
+        int[] levels = { ally.LevelSpell1, ally.LevelSpell2, ally.LevelSpell3 };
+        for (int i = 0; i < 3; i++)
+        {
+            Spell spell = InitManager.spellRoster.Where(p => p.Id == ids[i]).FirstOrDefault();
+            if (spell != null) spell.Level = levels[i];
+        }
+    }
 }

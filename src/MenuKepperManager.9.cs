@@ -336,4 +336,140 @@ public partial class MenuKepperManager : MonoBehaviour
             bgBlack3.SetActive(false);
         }
     }
+
+    /// <summary>
+    /// Sets expRequiredTemp for the ally shown, with the bands of MenuAlliesManager.ExpRemaining:
+    /// ten levels a band, each tier starting four entries after the tier below. Levels outside 1
+    /// to 49 and tiers outside 1 to 5 leave it unchanged.
+    /// </summary>
+    void ExpRemaining()
+    {
+        Ally allyTemp = InitManager.allyRoster.Where(p => p.Id == allySlotIdTemp[allyIdTemp]).FirstOrDefault();
+        if (allyTemp.Tier >= 1 && allyTemp.Tier <= 5 && allyTemp.Level >= 1 && allyTemp.Level < 50)
+        {
+            expRequiredTemp = experienceRequiredforLvlUp[4 * (allyTemp.Tier - 1) + allyTemp.Level / 10];
+        }
+    }
+
+    /// <summary>
+    /// Reward icon of the milestone at level 5 × (slot + 1), as TurnBehaviour.OpenInfoLevelRewards
+    /// shows them: base = Tier + 5 × class (STR, DEX, RNG, WIS); slots 2 and 6 get base + 20,
+    /// slots 1, 4 and 9 sprite 0, the others base. Another class gets sprite 0.
+    /// </summary>
+    Sprite RewardSprite(Ally ally, int slot)
+    {
+        int classIndex = System.Array.IndexOf(new[] { "STR", "DEX", "RNG", "WIS" }, ally.Class);
+        if (classIndex < 0 || slot == 1 || slot == 4 || slot == 9) return spritesRewards[0];
+        int baseSprite = ally.Tier + 5 * classIndex;
+        return spritesRewards[slot == 2 || slot == 6 ? baseSprite + 20 : baseSprite];
+    }
+
+    /// <summary>
+    /// Fills the ten milestone rewards of the ally shown behind the reward backdrop; those above
+    /// the ally's level stay locked.
+    /// </summary>
+    void ImgRewardsInfo()
+    {
+        Ally ally = InitManager.allyRoster.Where(p => p.Id == allySlotIdTemp[allyIdTemp]).FirstOrDefault();
+        backReward.SetActive(true);
+        for (int i = 0; i < 10; i++)
+        {
+            imageRewardsInfo[i].sprite = RewardSprite(ally, i);
+            imageLockReward[i].SetActive(ally.Level < 5 * (i + 1));
+            switch (Application.systemLanguage)
+            {
+                case SystemLanguage.Spanish:
+                    textInfoRewards[i].text = "Nvl " + 5 * (i + 1);
+                    break;
+                default:
+                    textInfoRewards[i].text = "LvL " + 5 * (i + 1);
+                    break;
+            }
+        }
+    }
+
+    public void OpenInfoLevelRewards()
+    {
+        Ally ally = InitManager.allyRoster.Where(p => p.Id == allySlotIdTemp[allyIdTemp]).FirstOrDefault();
+        imgStar.sprite = spritesStar[ally.Tier];
+        for (int i = 0; i < 10; i++)
+        {
+            imgRewards[i].sprite = RewardSprite(ally, i);
+        }
+        m_RewardLevelUp.SetActive(true);
+    }
+
+    public void CloseInfoLevelRewards()
+    {
+        m_RewardLevelUp.SetActive(false);
+    }
+
+    /// <summary>
+    /// Keeps the spell levels of the ally shown in the skill catalogue and on its badges, once a
+    /// level-up is accepted.
+    /// </summary>
+    void ActuLvlSpells()
+    {
+        Ally ally = InitManager.allyRoster.Where(p => p.Id == allySlotIdTemp[allyIdTemp]).FirstOrDefault();
+        MenuAlliesManager.ActuLvlSpells(ally);
+        imgLevelSpells[0].sprite = levelSpellsSprites[ally.LevelSpell1];
+        imgLevelSpells[1].sprite = levelSpellsSprites[ally.LevelSpell2];
+        imgLevelSpells[2].sprite = levelSpellsSprites[ally.LevelSpell3];
+    }
+
+    /// <summary>
+    /// Shows the details of spell num (0 to 2) of the ally shown: icon, name and description, the
+    /// figures in the row of its current level, and its range, as MenuAlliesManager shows them.
+    /// </summary>
+    public void OpenInfoSpell(int num)
+    {
+        Ally ally = InitManager.allyRoster.Where(p => p.Id == allySlotIdTemp[allyIdTemp]).FirstOrDefault();
+        int[] ids = { ally.IdSpell1, ally.IdSpell2, ally.IdSpell3 };
+        int[] levels = { ally.LevelSpell1, ally.LevelSpell2, ally.LevelSpell3 };
+        Spell spell = InitManager.spellRoster.Where(p => p.Id == ids[num]).FirstOrDefault();
+        int row = levels[num] - 1;
+
+        infoSpellsObj.SetActive(true);
+        imgInfoSpells.sprite = imgSpells[num].sprite;
+        imgInfoBorderSpells.sprite = imgBorders[num].sprite;
+        switch (Application.systemLanguage)
+        {
+            case SystemLanguage.Spanish:
+                textNombreSpell.text = spell.Nombre;
+                textDescripcionSpell.text = spell.Descripcion;
+                break;
+            default:
+                textNombreSpell.text = spell.Name;
+                textDescripcionSpell.text = spell.Description;
+                break;
+        }
+        for (int i = 0; i < 5; i++)
+        {
+            marcaLvl[i].SetActive(i == row);
+        }
+        textAcc[row].text = spell.Accuracy.ToString();
+        textCrit[row].text = spell.Critical.ToString();
+        textDmg[row].text = spell.Damage.ToString();
+        textHeal[row].text = spell.Healing.ToString();
+        textBoost[row].text = spell.Boosting.ToString();
+        textDebuff[row].text = spell.Debuff.ToString();
+        textStateAcc[row].text = spell.StateAcc.ToString();
+        textStatDmg[row].text = spell.StateDmg.ToString();
+        textStateTurns[row].text = spell.turnsState.ToString();
+
+        // RangeIndicators 0 to 3 light one target, 4 to 8 adjacent pairs or triples, 9 all four.
+        attackRangeImage.sprite = attackRangeSprites[spell.RangeType];
+        int[][] lit = { new[] { 0 }, new[] { 1 }, new[] { 2 }, new[] { 3 }, new[] { 0, 1 }, new[] { 1, 2 }, new[] { 2, 3 }, new[] { 0, 1, 2 }, new[] { 1, 2, 3 }, new[] { 0, 1, 2, 3 } };
+        if (spell.RangeIndicators >= 0 && spell.RangeIndicators < lit.Length)
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                attackRangeIndicators[i].SetActive(lit[spell.RangeIndicators].Contains(i));
+            }
+        }
+        // The same self-targeted spells as in MenuAlliesManager show the self marker.
+        bool selfSpell = new[] { 18, 21, 25, 52, 55, 83, 87, 93, 103, 112, 129, 135, 136, 139 }.Contains(spell.Id);
+        self.SetActive(selfSpell);
+        rangeIndicators.SetActive(!selfSpell);
+    }
 }

@@ -161,4 +161,17 @@ public partial class TurnBehaviour : MonoBehaviour
             CheckLevelforReward(num);
         }
     }
+
+    /// <summary>
+    /// A map already won on this difficulty gives no summon gems. On the event maps (64 to 66)
+    /// the extra slot shows the gifts found in the run instead; elsewhere it stays as it is.
+    /// </summary>
+    private void CheckLevelforReward(int num)
+    {
+        if (SelecMapManager.mapSelectedNum > 63 && SelecMapManager.mapSelectedNum <= 66)
+        {
+            obtainedItemsFS[num].sprite = obtainedEspecialCurrencySprites[0];
+            obtainedItemsTextFS[num].text = obtainedSpecialEvents.ToString();
+        }
+    }
 }

@@ -175,6 +175,12 @@ namespace UnityEngine
         public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
     }
 
+    public static class Mathf
+    {
+        public static int Min(int a, int b) => Math.Min(a, b);
+        public static int Max(int a, int b) => Math.Max(a, b);
+    }
+
     public static class Debug
     {
         public static void Log(object message) => Console.Error.WriteLine(message);
@@ -186,9 +192,22 @@ namespace UnityEngine
     {
         public static SystemLanguage systemLanguage => Engine.Setting("GAME_LANGUAGE", "English") == "Spanish" ? SystemLanguage.Spanish : SystemLanguage.English;
         public static string version => "1.0";
+        public static NetworkReachability internetReachability => Engine.Offline ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
         public static void OpenURL(string url) => Engine.Print("open " + url);
     }
 
     [AttributeUsage(AttributeTargets.Field)]
     public class HideInInspector : Attribute { }
+}
+
+namespace UnityEngine
+{
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+    public static class JsonUtility
+    {
+        private static readonly System.Text.Json.JsonSerializerOptions options = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
+        public static string ToJson(object obj) => System.Text.Json.JsonSerializer.Serialize(obj, obj.GetType(), options);
+        public static T FromJson<T>(string json) => System.Text.Json.JsonSerializer.Deserialize<T>(json, options);
+    }
 }

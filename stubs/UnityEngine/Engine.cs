@@ -34,6 +34,7 @@ namespace UnityEngine
         private static readonly List<object> screen = new List<object>();
         private static readonly Dictionary<Object, string> shown = new Dictionary<Object, string>();
         private static readonly HashSet<string> reported = new HashSet<string>();
+        private static readonly StringBuilder printed = new StringBuilder();
         internal static bool building;
         private static long frame;
 
@@ -43,6 +44,7 @@ namespace UnityEngine
         /// gives blank placeholders to unset inspector fields and wakes the active objects.</summary>
         public static void LoadScene(string name)
         {
+            Render();
             objects.Clear();
             behaviours.Clear();
             coroutines.Clear();
@@ -182,7 +184,7 @@ namespace UnityEngine
         private static string State(Object thing) => thing switch
         {
             GameObject go => go.activeSelf ? "shown" : "hidden",
-            Text text => "\"" + text.text + "\"",
+            Text text => "\"" + text.text?.Replace("\n", "\\n") + "\"",
             Image image => "sprite " + image.sprite?.name,
             _ => null
         };
@@ -198,7 +200,15 @@ namespace UnityEngine
         /// <summary>What changed on screen since the last call, a line each.</summary>
         public static string Flush()
         {
-            StringBuilder output = new StringBuilder();
+            Render();
+            string output = printed.ToString();
+            printed.Clear();
+            return output;
+        }
+
+        private static void Render()
+        {
+            StringBuilder output = printed;
             foreach (object entry in screen)
             {
                 if (entry is string line) { output.AppendLine(line); continue; }
@@ -210,7 +220,6 @@ namespace UnityEngine
                 output.AppendLine(thing.name + ": " + state);
             }
             screen.Clear();
-            return output.ToString();
         }
 
         // ---- the console host: the touch screen's stand-in ----
