@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -17,6 +18,8 @@ public static class Scenes
     {
         Engine.Register("Inicio", Inicio);
         Engine.Register("Lobby", Lobby);
+        Engine.Register("Map", Map);
+        Engine.Register("Game", Game);
     }
 
     static void Inicio()
@@ -74,5 +77,82 @@ public static class Scenes
         lobby.AddComponent<QuestBehaviour>();
         lobby.AddComponent<APIManager>();
         lobby.AddComponent<IAPController>();
+    }
+
+    /// <summary>
+    /// The ten map layouts, Maps[1] to Maps[10], each with its node count for the mountain and
+    /// for the ruins style (the highest node its ButtonMap case reaches, plus one).
+    /// </summary>
+    static readonly int[] mountainNodes = { 15, 25, 27, 18, 24, 25, 37, 48, 42, 41 };
+    static readonly int[] ruinsNodes = { 23, 25, 27, 27, 24, 47, 43, 48, 42, 41 };
+
+    static void Map()
+    {
+        GameObject map = new GameObject("Map");
+        MapSelector selector = map.AddComponent<MapSelector>();
+        map.AddComponent<BGMapSelector>();
+        map.AddComponent<EnemyManager>();
+        map.AddComponent<GameQuestBehaviour>();
+        map.AddComponent<ButtonsManager>();
+        selector.Maps = new GameObject[11];
+        for (int i = 1; i <= 10; i++)
+        {
+            GameObject level = new GameObject(i <= 5 ? "LevelS0" + i : "LevelM0" + (i - 5), false);
+            MapBehaviour behaviour = level.AddComponent<MapBehaviour>();
+            behaviour.objectQuestBehaviour = map;
+            behaviour.boxes = new Button[mountainNodes[i - 1]];
+            behaviour.boxesImages = new Image[mountainNodes[i - 1]];
+            behaviour.boxesv2 = new Button[ruinsNodes[i - 1]];
+            behaviour.boxesImagesV2 = new Image[ruinsNodes[i - 1]];
+            behaviour.ObtainedItemGameObjects = new GameObject[3];
+            behaviour.EventGameObjects = new GameObject[3];
+            selector.Maps[i] = level;
+        }
+        GameObject fog = new GameObject("Fog");
+        FogMovement movement = fog.AddComponent<FogMovement>();
+        movement.speed = 30;
+        fog.transform.position = new Vector3(200, 0);
+    }
+
+    /// <summary>
+    /// Every battle script sits on one object, which is what each script-holder field points at.
+    /// </summary>
+    static void Game()
+    {
+        GameObject game = new GameObject("Game");
+        TurnBehaviour turn = game.AddComponent<TurnBehaviour>();
+        turn.objectQuestBehaviour = turn.objectEnemyBehaviour = turn.objectAllyBehaviour = game;
+        turn.objectGuiBehaviour = turn.objectActionBehaviour = turn.objectInterstitialAds = game;
+        AllyBehaviour ally = game.AddComponent<AllyBehaviour>();
+        ally.objectQuestBehaviour = ally.objectTurnBehaviour = ally.objectActionBehaviour = ally.objectEnemyBehaviour = ally.objectGuiBehaviour = game;
+        ally.alliesAnimators = new Animator[4];
+        // The party and enemy slots are shown in the scene; the scripts hide the empty ones.
+        ally.alliesGameObjects = Shown("AllyBehaviour.alliesGameObjects", 4);
+        ally.charBtns = new Button[8];
+        EnemyBehaviour enemy = game.AddComponent<EnemyBehaviour>();
+        enemy.objectTurnBehaviour = enemy.objectActionBehaviour = enemy.objectAllyBehaviour = enemy.objectGuiBehaviour = game;
+        enemy.enemyAnimators = new Animator[4];
+        enemy.enemiesGameObjects = Shown("EnemyBehaviour.enemiesGameObjects", 4);
+        ActionBehaviour action = game.AddComponent<ActionBehaviour>();
+        action.objectAllyBehaviour = action.objectEnemyBehaviour = game;
+        // The status icons are told apart by name; [0] is the empty slot every icon starts as.
+        string[] states = { "none", "poison", "bleed", "stun", "atkdown", "atkup", "defdown", "defup", "guard", "burn", "critdown", "critup" };
+        action.debuffImg = states.Select(state => new Sprite { name = "status_" + state }).ToArray();
+        action.slotsDebuffImg = new Image[8 * 5];
+        for (int i = 0; i < action.slotsDebuffImg.Length; i++)
+        {
+            action.slotsDebuffImg[i] = new GameObject("ActionBehaviour.slotsDebuffImg[" + i + "]").AddComponent<Image>();
+            action.slotsDebuffImg[i].sprite = action.debuffImg[0];
+        }
+        game.AddComponent<GuiBehaviour>().objectAllyBehaviour = game;
+        game.AddComponent<GameQuestBehaviour>();
+        game.AddComponent<BGBehaviour>();
+        game.AddComponent<InterstitialAds>();
+        game.AddComponent<ButtonsManager>();
+    }
+
+    static GameObject[] Shown(string name, int length)
+    {
+        return Enumerable.Range(0, length).Select(i => new GameObject(name + "[" + i + "]")).ToArray();
     }
 }

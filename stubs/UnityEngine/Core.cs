@@ -29,6 +29,9 @@ namespace UnityEngine
         public Transform transform { get; }
         public GameObject gameObject => this;
         public bool activeSelf => active;
+        /// <summary>The object a placeholder stands under: hidden with it, as a child in Unity.</summary>
+        internal GameObject parent;
+        public bool activeInHierarchy => active && (parent == null || parent.activeInHierarchy);
 
         public void SetActive(bool value)
         {

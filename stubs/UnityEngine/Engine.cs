@@ -151,22 +151,22 @@ namespace UnityEngine
                 string name = mb.GetType().Name + "." + field.Name;
                 if (engineTypes.Contains(field.FieldType))
                 {
-                    if (field.GetValue(mb) == null) field.SetValue(mb, Placeholder(field.FieldType, name));
+                    if (field.GetValue(mb) == null) field.SetValue(mb, Placeholder(field.FieldType, name, mb.gameObject));
                 }
                 else if (field.FieldType.IsArray && engineTypes.Contains(field.FieldType.GetElementType()))
                 {
                     Array array = (Array)field.GetValue(mb) ?? Array.CreateInstance(field.FieldType.GetElementType(), PlaceholderArrayLength);
                     for (int i = 0; i < array.Length; i++)
-                        if (array.GetValue(i) == null) array.SetValue(Placeholder(field.FieldType.GetElementType(), name + "[" + i + "]"), i);
+                        if (array.GetValue(i) == null) array.SetValue(Placeholder(field.FieldType.GetElementType(), name + "[" + i + "]", mb.gameObject), i);
                     field.SetValue(mb, array);
                 }
             }
         }
 
-        private static object Placeholder(Type type, string name)
+        private static object Placeholder(Type type, string name, GameObject parent)
         {
-            if (type == typeof(GameObject)) return new GameObject(name, false);
-            if (typeof(Component).IsAssignableFrom(type)) return new GameObject(name).AddComponent(type);
+            if (type == typeof(GameObject)) return new GameObject(name, false) { parent = parent };
+            if (typeof(Component).IsAssignableFrom(type)) return new GameObject(name) { parent = parent }.AddComponent(type);
             Object blank = (Object)Activator.CreateInstance(type);
             blank.name = name;
             return blank;
@@ -254,9 +254,9 @@ namespace UnityEngine
 
         private static void Click(string name)
         {
-            Button button = objects.SelectMany(o => o.components).OfType<Button>().FirstOrDefault(b => b.name == name)
+            Button button = objects.SelectMany(o => o.components).OfType<Button>().Where(b => b.name == name).OrderBy(b => b.gameObject.activeInHierarchy ? 0 : 1).FirstOrDefault()
                 ?? throw new ArgumentException("no button " + name);
-            if (button.gameObject.activeSelf && button.interactable) button.onClick.Invoke();
+            if (button.gameObject.activeInHierarchy && button.interactable) button.onClick.Invoke();
         }
 
         private static void Call(string[] words)
