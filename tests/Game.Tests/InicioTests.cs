@@ -15,6 +15,16 @@ public class InicioTests
     }
 
     [Fact]
+    public void TheLoadingBarShowsAfterItsDelayAndFillsOnceTheSaveIsLoaded()
+    {
+        Assert.DoesNotContain("InicioManager.bar", Play.Start("Inicio") + Play.Do("wait 4.6"));
+        string screen = Play.Do("wait 0.2");
+        Assert.Contains("InicioManager.bar: shown", screen);
+        Assert.Contains("InicioManager.loading: \"100%\"", screen);
+        Assert.Contains("scene Lobby", screen);
+    }
+
+    [Fact]
     public void GameCenterSignInFailureShowsTheErrorAndLogInRetries()
     {
         Play.With("GAME_OFFLINE", "1", () =>
@@ -27,5 +37,14 @@ public class InicioTests
         Play.With("GAME_CENTER_USER", "Ana", () => Play.Do("LoginApple.LogIn"));
         Assert.True(DataBase.appleLoginIsMade);
         Assert.Equal("Ana", DataBase.playerName);
+    }
+
+    [Fact]
+    public void MistypedLinesGetAnErrorAndTheHostGoesOn()
+    {
+        Play.Start("Inicio");
+        Assert.StartsWith("error: no Foo in scene Inicio", Play.Do("Foo.Bar"));
+        Assert.StartsWith("error:", Play.Do("wait soon"));
+        Assert.StartsWith("error: no InicioManager.Missing", Play.Do("InicioManager.Missing 3"));
     }
 }
