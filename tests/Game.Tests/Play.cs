@@ -41,6 +41,13 @@ public static class Play
 
     public static T Find<T>() where T : Component => Engine.Find<T>();
 
+    public static T With<T>(string setting, string value, Func<T> action)
+    {
+        T result = default;
+        With(setting, value, () => { result = action(); });
+        return result;
+    }
+
     /// <summary>Runs the action with a setting changed, then puts it back.</summary>
     public static void With(string setting, string value, Action action)
     {
