@@ -405,16 +405,12 @@ public partial class MenuKepperManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Keeps the spell levels of the ally shown in the skill catalogue and on its badges, once a
-    /// level-up is accepted.
+    /// Keeps the spell levels of the ally shown in the skill catalogue, once a level-up is
+    /// accepted.
     /// </summary>
     void ActuLvlSpells()
     {
-        Ally ally = InitManager.allyRoster.Where(p => p.Id == allySlotIdTemp[allyIdTemp]).FirstOrDefault();
-        MenuAlliesManager.ActuLvlSpells(ally);
-        imgLevelSpells[0].sprite = levelSpellsSprites[ally.LevelSpell1];
-        imgLevelSpells[1].sprite = levelSpellsSprites[ally.LevelSpell2];
-        imgLevelSpells[2].sprite = levelSpellsSprites[ally.LevelSpell3];
+        MenuAlliesManager.ActuLvlSpells(InitManager.allyRoster.Where(p => p.Id == allySlotIdTemp[allyIdTemp]).FirstOrDefault());
     }
 
     /// <summary>

@@ -9,6 +9,7 @@ public class APIManagerTests
         Play.ToLobby();
         Play.Do("MenuOpcionesManager.MuteBgm");
         InitManager.allyRoster.Single(a => a.Id == 1).Level = 7;
+        InitManager.allyRoster.Single(a => a.Id == 1).LevelSpell1 = 3;
         DataBase.levelCompleted[3] = 4;
         Play.Do("ButtonsManager.ButtonHome");
 
@@ -17,6 +18,8 @@ public class APIManagerTests
         Assert.True(DataBase.muteBGM);
         Assert.Equal(4, DataBase.levelCompleted[3]);
         Assert.Equal(7, InitManager.allyRoster.Single(a => a.Id == 1).Level);
+        // The Lobby's first load brings each owned ally's spell levels into the catalogue.
+        Assert.Equal(3, InitManager.spellRoster.Single(s => s.Id == 1).Level);
     }
 
     [Fact]
