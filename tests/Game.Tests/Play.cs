@@ -39,6 +39,14 @@ public static class Play
         return Start("Inicio") + Do("wait 6");
     }
 
+    /// <summary>Equips the first ally in the first party slot and starts a run on the map.</summary>
+    public static string ToMap(int map, int difficulty)
+    {
+        ToLobby();
+        Do("MenuAlliesManager.ButtonSelecSlot 0", "MenuAlliesManager.ButtonOpenInfo 0", "MenuAlliesManager.ButtonEquip", "SelecMapManager.SelectMap " + map);
+        return Do("SelecMapManager.SelectDifficulty " + difficulty, "wait 0.1");
+    }
+
     public static T Find<T>() where T : Component => Engine.Find<T>();
 
     public static T With<T>(string setting, string value, Func<T> action)
