@@ -1,4 +1,5 @@
 using System.Linq;
+using UnityEditor.Events;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -128,7 +129,15 @@ public static class Scenes
         ally.alliesAnimators = new Animator[4];
         // The party and enemy slots are shown in the scene; the scripts hide the empty ones.
         ally.alliesGameObjects = Shown("AllyBehaviour.alliesGameObjects", 4);
+        // A character button first tells AllyBehaviour its slot (0 to 3 on each side), then runs
+        // what the skill's code added.
         ally.charBtns = new Button[8];
+        for (int i = 0; i < 8; i++)
+        {
+            int slot = i % 4;
+            ally.charBtns[i] = new GameObject("AllyBehaviour.charBtns[" + i + "]").AddComponent<Button>();
+            UnityEventTools.AddPersistentListener(ally.charBtns[i].onClick, () => ally.GetTarget(slot));
+        }
         EnemyBehaviour enemy = game.AddComponent<EnemyBehaviour>();
         enemy.objectTurnBehaviour = enemy.objectActionBehaviour = enemy.objectAllyBehaviour = enemy.objectGuiBehaviour = game;
         enemy.enemyAnimators = new Animator[4];

@@ -34,6 +34,8 @@ namespace UnityEngine
         private static readonly List<object> screen = new List<object>();
         private static readonly Dictionary<Object, string> shown = new Dictionary<Object, string>();
         private static readonly HashSet<string> reported = new HashSet<string>();
+        /// <summary>Every exception a script threw, in order, as Unity's console lists them.</summary>
+        public static readonly List<string> errors = new List<string>();
         private static readonly StringBuilder printed = new StringBuilder();
         internal static bool building;
         private static long frame;
@@ -134,7 +136,9 @@ namespace UnityEngine
         /// <summary>An exception in a script is logged and the loop goes on, as in Unity.</summary>
         private static void Report(string where, Exception e)
         {
-            if (reported.Add(where + e.Message)) Console.Error.WriteLine("exception in " + where + ": " + e.GetType().Name + ": " + e.Message + e.StackTrace?.Split('\n').FirstOrDefault());
+            string error = "exception in " + where + ": " + e.GetType().Name + ": " + e.Message + e.StackTrace?.Split('\n').FirstOrDefault();
+            errors.Add(error);
+            if (reported.Add(where + e.Message)) Console.Error.WriteLine(error);
         }
 
         private static readonly Type[] engineTypes =

@@ -1,6 +1,7 @@
 // Stand-in for Unity's UI and events (not Unity itself): what the game's scripts call. Setting a
 // text or a sprite is recorded so that the console host can print what changed on screen.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.Events;
 
 namespace UnityEngine.Events
@@ -9,13 +10,25 @@ namespace UnityEngine.Events
 
     public class UnityEvent
     {
+        internal readonly List<UnityAction> persistent = new List<UnityAction>();
         private readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
+        /// <summary>Removes the listeners added from code; those wired in the scene stay.</summary>
         public void RemoveAllListeners() => listeners.Clear();
+        /// <summary>The scene's listeners first, then those added from code, as in Unity.</summary>
         public void Invoke()
         {
-            foreach (UnityAction call in listeners.ToArray()) call();
+            foreach (UnityAction call in persistent.Concat(listeners).ToArray()) call();
         }
+    }
+}
+
+namespace UnityEditor.Events
+{
+    /// <summary>Wires a listener as a scene file holds it (Unity's editor API).</summary>
+    public static class UnityEventTools
+    {
+        public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction call) => unityEvent.persistent.Add(call);
     }
 }
 

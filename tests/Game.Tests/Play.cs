@@ -19,6 +19,7 @@ public static class Play
     public static string Start(string scene)
     {
         Fresh();
+        Engine.errors.Clear();
         return Load(scene);
     }
 
