@@ -116,7 +116,15 @@ public class GuiBehaviour : MonoBehaviour
         if (notYourTurn)
         {
             Enemy enemy = EnemyManager.enemies[turn - 4];
-            activeName.text = Application.systemLanguage == SystemLanguage.Spanish ? enemy.Nombre : enemy.Name;
+            switch (Application.systemLanguage)
+            {
+                case SystemLanguage.Spanish:
+                    activeName.text = enemy.Nombre;
+                    break;
+                default:
+                    activeName.text = enemy.Name;
+                    break;
+            }
         }
     }
 
@@ -127,7 +135,15 @@ public class GuiBehaviour : MonoBehaviour
     {
         Ally active = InitManager.allies[ally];
         activePortrait.sprite = portraitSprites[active.Id];
-        activeName.text = Application.systemLanguage == SystemLanguage.Spanish ? active.Nombre : active.Name;
+        switch (Application.systemLanguage)
+        {
+            case SystemLanguage.Spanish:
+                activeName.text = active.Nombre;
+                break;
+            default:
+                activeName.text = active.Name;
+                break;
+        }
         scriptAllyBehaviour.ActuImgSpells(ally);
     }
 }

@@ -70,8 +70,7 @@ namespace UnityEngine
         {
             frame++;
             Time.time = frame * FrameTime;
-            foreach (MonoBehaviour mb in Running())
-                if (!mb.started) { mb.started = true; Message(mb, "Start"); }
+            Starts();
             foreach (MonoBehaviour mb in Running())
                 if (mb.started) Message(mb, "Update");
             foreach (Coroutine co in coroutines.ToArray())
@@ -90,6 +89,15 @@ namespace UnityEngine
         public static void Wait(float seconds)
         {
             for (int i = (int)Math.Round(seconds / FrameTime); i > 0; i--) Frame();
+        }
+
+        /// <summary>Start runs before a component's first Update and before the frame's input.</summary>
+        private static void Starts()
+        {
+            List<MonoBehaviour> waiting;
+            while ((waiting = Running().Where(mb => !mb.started).ToList()).Count > 0)
+                foreach (MonoBehaviour mb in waiting)
+                    if (!mb.started) { mb.started = true; Message(mb, "Start"); }
         }
 
         private static List<MonoBehaviour> Running() =>
@@ -246,8 +254,8 @@ namespace UnityEngine
             try
             {
                 if (words[0] == "wait" && words.Length == 2) Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
-                else if (words[0] == "click" && words.Length == 2) { Click(words[1]); Frame(); }
-                else { Call(words); Frame(); }
+                else if (words[0] == "click" && words.Length == 2) { Starts(); Click(words[1]); Frame(); }
+                else { Starts(); Call(words); Frame(); }
             }
             catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
             {
