@@ -35,31 +35,33 @@ public class APIManager : MonoBehaviour
             yield return null;
         }
         DataBase.lastAPICallIsOk = false;
-        DataBase.getApiRetries = 0;
-        DataBase.identityToken = GameServer.Identity(DataBase.playerName);
-        while (DataBase.identityToken == null)
-        {
-            if (++DataBase.getApiRetries > maxRetries) yield break;
-            yield return new WaitForSeconds(retryDelay);
-            DataBase.identityToken = GameServer.Identity(DataBase.playerName);
-        }
+        yield return StartCoroutine(Retry(() => DataBase.identityToken = GameServer.Identity(DataBase.playerName)));
+        if (DataBase.identityToken == null) yield break;
         DataBase.playerToken = DataBase.identityToken;
         DataBase.lastIdentityCallIsMade = true;
 
-        DataBase.getApiRetries = 0;
-        string save = GameServer.Load(DataBase.playerToken);
-        while (save == null)
-        {
-            if (++DataBase.getApiRetries > maxRetries) yield break;
-            yield return new WaitForSeconds(retryDelay);
-            save = GameServer.Load(DataBase.playerToken);
-        }
+        string save = null;
+        yield return StartCoroutine(Retry(() => save = GameServer.Load(DataBase.playerToken)));
+        if (save == null) yield break;
         DataBase.waitUntilAPICallIsMade = true;
         if (save != "")
         {
             Apply(JsonUtility.FromJson<PlayerSave>(save));
         }
         DataBase.lastAPICallIsOk = true;
+    }
+
+    /// <summary>
+    /// Calls the server until it answers, retrying maxRetries times; DataBase.getApiRetries counts
+    /// the failed calls.
+    /// </summary>
+    IEnumerator Retry(Func<string> call)
+    {
+        DataBase.getApiRetries = 0;
+        while (call() == null && DataBase.getApiRetries++ < maxRetries)
+        {
+            yield return new WaitForSeconds(retryDelay);
+        }
     }
 
     /// <summary>

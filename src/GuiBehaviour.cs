@@ -72,33 +72,26 @@ public class GuiBehaviour : MonoBehaviour
     public void UpdateSpellInfo(int id)
     {
         Spell spell = InitManager.spellRoster.Where(p => p.Id == id).FirstOrDefault();
-        if (spell == null) return;
-        switch (Application.systemLanguage)
-        {
-            case SystemLanguage.Spanish:
-                infoName.text = spell.Nombre;
-                infoDescription.text = spell.Descripcion;
-                break;
-            default:
-                infoName.text = spell.Name;
-                infoDescription.text = spell.Description;
-                break;
-        }
+        if (spell != null) ShowInfo(spell.Name, spell.Description, spell.Nombre, spell.Descripcion);
     }
 
     public void UpdateItemInfo(int id)
     {
         Item item = InitManager.itemRoster.Where(p => p.Id == id).FirstOrDefault();
-        if (item == null) return;
+        if (item != null) ShowInfo(item.Name, item.Description, item.Nombre, item.Descripcion);
+    }
+
+    void ShowInfo(string name, string description, string nombre, string descripcion)
+    {
         switch (Application.systemLanguage)
         {
             case SystemLanguage.Spanish:
-                infoName.text = item.Nombre;
-                infoDescription.text = item.Descripcion;
+                infoName.text = nombre;
+                infoDescription.text = descripcion;
                 break;
             default:
-                infoName.text = item.Name;
-                infoDescription.text = item.Description;
+                infoName.text = name;
+                infoDescription.text = description;
                 break;
         }
     }
