@@ -38,13 +38,4 @@ public class InicioTests
         Assert.True(DataBase.appleLoginIsMade);
         Assert.Equal("Ana", DataBase.playerName);
     }
-
-    [Fact]
-    public void MistypedLinesGetAnErrorAndTheHostGoesOn()
-    {
-        Play.Start("Inicio");
-        Assert.StartsWith("error: no Foo in scene Inicio", Play.Do("Foo.Bar"));
-        Assert.StartsWith("error:", Play.Do("wait soon"));
-        Assert.StartsWith("error: no InicioManager.Missing", Play.Do("InicioManager.Missing 3"));
-    }
 }

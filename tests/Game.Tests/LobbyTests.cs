@@ -39,8 +39,14 @@ public class LobbyTests
         Assert.Equal(gems - 5, DataBase.currency[1]);
         Assert.InRange(DataBase.allySlotId.Count(id => id != 0), owned, owned + 1);
 
+        DataBase.currency[1] = 25;
+        Play.Do("InvocationManager.ButtonInvocationx5");
+        Assert.Equal(0, DataBase.currency[1]);
+        DataBase.currency[1] = 24;
+        Play.Do("InvocationManager.ButtonInvocationx5");
+        Assert.Equal(24, DataBase.currency[1]);
         DataBase.currency[1] = 4;
-        Play.Do("InvocationManager.ButtonInvocation 0", "InvocationManager.ButtonInvocationx5");
+        Play.Do("InvocationManager.ButtonInvocation 0");
         Assert.Equal(4, DataBase.currency[1]);
         Assert.Contains("InvocationManager.bannerImg: sprite", Play.Do("InvocationManager.SelectBanner true"));
     }
