@@ -109,15 +109,7 @@ public class GuiBehaviour : MonoBehaviour
         if (notYourTurn)
         {
             Enemy enemy = EnemyManager.enemies[turn - 4];
-            switch (Application.systemLanguage)
-            {
-                case SystemLanguage.Spanish:
-                    activeName.text = enemy.Nombre;
-                    break;
-                default:
-                    activeName.text = enemy.Name;
-                    break;
-            }
+            ShowActiveName(enemy.Name, enemy.Nombre);
         }
     }
 
@@ -128,15 +120,20 @@ public class GuiBehaviour : MonoBehaviour
     {
         Ally active = InitManager.allies[ally];
         activePortrait.sprite = portraitSprites[active.Id];
+        ShowActiveName(active.Name, active.Nombre);
+        scriptAllyBehaviour.ActuImgSpells(ally);
+    }
+
+    void ShowActiveName(string name, string nombre)
+    {
         switch (Application.systemLanguage)
         {
             case SystemLanguage.Spanish:
-                activeName.text = active.Nombre;
+                activeName.text = nombre;
                 break;
             default:
-                activeName.text = active.Name;
+                activeName.text = name;
                 break;
         }
-        scriptAllyBehaviour.ActuImgSpells(ally);
     }
 }
