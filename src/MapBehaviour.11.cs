@@ -77,10 +77,10 @@ public partial class MapBehaviour : MonoBehaviour
     private int[] RealmEnemies()
     {
         int map = SelecMapManager.mapSelectedNum;
-        if (map <= 20) return new[] { 1, 2, 3, 4, 5, 6, 7, 10, 11 };
+        if (map <= 20) return new[] { 1, 2, 3, 4, 5, 6, 7, 8, 10, 11 };
         if (map <= 40) return new[] { 12, 13, 14, 15, 16 };
-        if (map <= 43) return new[] { 17, 24 };
-        if (map <= 63) return new[] { 18, 19, 20, 21, 22, 23 };
+        if (map <= 43) return new[] { 8, 9, 10, 11 };
+        if (map <= 63) return new[] { 18, 19, 20, 21, 22, 23, 24 };
         if (map <= 66) return new[] { 25, 26, 27 };
         return new[] { 28, 29, 30, 31, 32, 33 };
     }
@@ -93,7 +93,7 @@ public partial class MapBehaviour : MonoBehaviour
         int map = SelecMapManager.mapSelectedNum;
         if (map <= 20) return 9;
         if (map <= 40) return 17;
-        if (map <= 43) return 24;
+        if (map <= 43) return 9;
         if (map <= 63) return 23;
         if (map <= 66) return 26;
         return 34;

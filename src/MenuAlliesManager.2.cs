@@ -16,6 +16,7 @@ public partial class MenuAlliesManager : MonoBehaviour
                 if (InitManager.allies[i].Id == allySelected)
                 {
                     InitManager.allies[i] = null;
+                    DataBase.alliesEquiped[i] = 0;
                     slotsAlliesObj[i].SetActive(false);
                     animSlots[i].runtimeAnimatorController = animAllies[0];
                     aurasAscend[i].SetActive(false);

@@ -101,9 +101,13 @@ public static class Scenes
             GameObject level = new GameObject(i <= 5 ? "LevelS0" + i : "LevelM0" + (i - 5), false);
             MapBehaviour behaviour = level.AddComponent<MapBehaviour>();
             behaviour.objectQuestBehaviour = map;
-            behaviour.boxes = new Button[mountainNodes[i - 1]];
+            // Each level holds both tile layouts; its BGMapSelector shows the one of the chosen map.
+            BGMapSelector layouts = level.AddComponent<BGMapSelector>();
+            layouts.versionedMap = true;
+            layouts.versionMap = new[] { new GameObject(level.name + " mountain", false), new GameObject(level.name + " ruins", false) };
+            behaviour.boxes = Tiles("MapBehaviour.boxes", mountainNodes[i - 1], layouts.versionMap[0], behaviour);
             behaviour.boxesImages = new Image[mountainNodes[i - 1]];
-            behaviour.boxesv2 = new Button[ruinsNodes[i - 1]];
+            behaviour.boxesv2 = Tiles("MapBehaviour.boxesv2", ruinsNodes[i - 1], layouts.versionMap[1], behaviour);
             behaviour.boxesImagesV2 = new Image[ruinsNodes[i - 1]];
             behaviour.ObtainedItemGameObjects = new GameObject[3];
             behaviour.EventGameObjects = new GameObject[3];
@@ -113,6 +117,22 @@ public static class Scenes
         FogMovement movement = fog.AddComponent<FogMovement>();
         movement.speed = 30;
         fog.transform.position = new Vector3(200, 0);
+    }
+
+    /// <summary>
+    /// A layout's tiles: each is a button that calls ButtonMap with its own index.
+    /// </summary>
+    static Button[] Tiles(string name, int length, GameObject layout, MapBehaviour behaviour)
+    {
+        Button[] tiles = new Button[length];
+        for (int i = 0; i < length; i++)
+        {
+            int tile = i;
+            tiles[i] = new GameObject(name + "[" + i + "]").AddComponent<Button>();
+            tiles[i].transform.SetParent(layout.transform);
+            UnityEventTools.AddPersistentListener(tiles[i].onClick, () => behaviour.ButtonMap(tile));
+        }
+        return tiles;
     }
 
     /// <summary>
@@ -128,7 +148,10 @@ public static class Scenes
         ally.objectQuestBehaviour = ally.objectTurnBehaviour = ally.objectActionBehaviour = ally.objectEnemyBehaviour = ally.objectGuiBehaviour = game;
         ally.alliesAnimators = new Animator[4];
         // The party and enemy slots are shown in the scene; the scripts hide the empty ones.
-        ally.alliesGameObjects = Shown("AllyBehaviour.alliesGameObjects", 4);
+        ally.alliesGameObjects = Shown("AllyBehaviour.alliesGameObjects", 4, -150);
+        // While a skill or an item plays, spellBlock covers the battle screen.
+        ally.spellBlock = new GameObject("AllyBehaviour.spellBlock", false);
+        Engine.CoversScreen(ally.spellBlock);
         // A character button first tells AllyBehaviour its slot (0 to 3 on each side), then runs
         // what the skill's code added.
         ally.charBtns = new Button[8];
@@ -141,7 +164,7 @@ public static class Scenes
         EnemyBehaviour enemy = game.AddComponent<EnemyBehaviour>();
         enemy.objectTurnBehaviour = enemy.objectActionBehaviour = enemy.objectAllyBehaviour = enemy.objectGuiBehaviour = game;
         enemy.enemyAnimators = new Animator[4];
-        enemy.enemiesGameObjects = Shown("EnemyBehaviour.enemiesGameObjects", 4);
+        enemy.enemiesGameObjects = Shown("EnemyBehaviour.enemiesGameObjects", 4, 150);
         ActionBehaviour action = game.AddComponent<ActionBehaviour>();
         action.objectAllyBehaviour = action.objectEnemyBehaviour = game;
         // The status icons are told apart by name; [0] is the empty slot every icon starts as.
@@ -160,8 +183,13 @@ public static class Scenes
         game.AddComponent<ButtonsManager>();
     }
 
-    static GameObject[] Shown(string name, int length)
+    /// <summary>
+    /// Fighter slots, the first nearest the middle of the screen and each next one a step further.
+    /// </summary>
+    static GameObject[] Shown(string name, int length, float step)
     {
-        return Enumerable.Range(0, length).Select(i => new GameObject(name + "[" + i + "]")).ToArray();
+        GameObject[] slots = Enumerable.Range(0, length).Select(i => new GameObject(name + "[" + i + "]")).ToArray();
+        for (int i = 0; i < length; i++) slots[i].transform.position = new Vector3(step * (i + 1), 0);
+        return slots;
     }
 }

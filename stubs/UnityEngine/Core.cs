@@ -104,8 +104,15 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        public Vector3 position;
+        private Vector3 at;
+        /// <summary>A move is put on the screen, where the object stands at the end of the line.</summary>
+        public Vector3 position
+        {
+            get => at;
+            set { if (value == at) return; at = value; Engine.Changed(this); }
+        }
         public void Translate(Vector3 translation) => position = position + translation;
+        public void SetParent(Transform parent) => gameObject.parent = parent.gameObject;
     }
 
     public struct Vector3

@@ -34,6 +34,8 @@ namespace UnityEngine
         private static readonly List<object> screen = new List<object>();
         private static readonly Dictionary<Object, string> shown = new Dictionary<Object, string>();
         private static readonly HashSet<string> reported = new HashSet<string>();
+        /// <summary>Objects that cover the whole screen while shown: no touch gets past them.</summary>
+        private static readonly List<GameObject> covers = new List<GameObject>();
         /// <summary>Every exception a script threw, in order, as Unity's console lists them.</summary>
         public static readonly List<string> errors = new List<string>();
         private static readonly StringBuilder printed = new StringBuilder();
@@ -41,6 +43,8 @@ namespace UnityEngine
         private static long frame;
 
         public static void Register(string scene, Action builder) => builders[scene] = builder;
+
+        public static void CoversScreen(GameObject cover) => covers.Add(cover);
 
         /// <summary>Destroys the current scene's objects and coroutines, builds the named scene,
         /// gives blank placeholders to unset inspector fields and wakes the active objects.</summary>
@@ -52,6 +56,7 @@ namespace UnityEngine
             coroutines.Clear();
             screen.Clear();
             shown.Clear();
+            covers.Clear();
             pendingScene = null;
             sceneName = name;
             building = true;
@@ -198,6 +203,7 @@ namespace UnityEngine
             GameObject go => go.activeSelf ? "shown" : "hidden",
             Text text => "\"" + text.text?.Replace("\n", "\\n") + "\"",
             Image image => "sprite " + image.sprite?.name,
+            Transform t => "at (" + Number(t.position.x) + ", " + Number(t.position.y) + ")",
             _ => null
         };
 
@@ -208,6 +214,8 @@ namespace UnityEngine
             Image => "sprite ",
             _ => null
         };
+
+        private static string Number(float value) => Math.Round(value, 2).ToString(CultureInfo.InvariantCulture);
 
         /// <summary>What changed on screen since the last call, a line each.</summary>
         public static string Flush()
@@ -254,10 +262,11 @@ namespace UnityEngine
             try
             {
                 if (words[0] == "wait" && words.Length == 2) Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
+                else if (covers.FirstOrDefault(c => c.activeInHierarchy) is GameObject cover) throw new ArgumentException("the screen is blocked: " + cover.name + " is shown");
                 else if (words[0] == "click" && words.Length == 2) { Starts(); Click(words[1]); Frame(); }
                 else { Starts(); Call(words); Frame(); }
             }
-            catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+            catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is InvalidCastException)
             {
                 return "error: " + e.Message + Environment.NewLine + Flush();
             }

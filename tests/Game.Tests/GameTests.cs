@@ -98,6 +98,22 @@ public class GameTests
     }
 
     [Fact]
+    public void TheScreenIsBlockedWhileASkillPlaysAndTheLineClosesUp()
+    {
+        ToBattle(Strong, 1, 2);
+        Play.Do("wait 3.1", "AllyBehaviour.Spell1");
+        Assert.Contains("AllyBehaviour.spellBlock: shown", Play.Do("click AllyBehaviour.charBtns[4]"));
+        Assert.StartsWith("error: the screen is blocked", Play.Do("AllyBehaviour.Spell1"));
+        Assert.StartsWith("error: the screen is blocked", Play.Do("click AllyBehaviour.charBtns[5]"));
+        string screen = Play.Do("wait 2");
+        Assert.Contains("AllyBehaviour.spellBlock: hidden", screen);
+        Assert.Contains("EnemyBehaviour.enemiesGameObjects[1]: at (150, 0)", screen);
+        Assert.Null(EnemyManager.enemies[0]);
+        Assert.Equal(EnemyManager.enemyRoster.Single(e => e.Id == 2).Hp, EnemyManager.enemies[1].Hp);
+        Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
     public void AnItemHealsTheAllyAndSpendsAUse()
     {
         ToBattle(new[] { 1 }, Strong, new[] { "ButtonsManager.OpenMenu 6", "MenuBuyItemsManager.Items 1" }, 7);

@@ -15,7 +15,10 @@ public class KeeperTests
         Assert.Equal(1, DataBase.alliesEquiped[2]);
         Assert.Contains("MenuAlliesManager.slotsAlliesObj[2]: shown", screen);
 
-        Play.Do("MenuAlliesManager.ButtonSelecSlot 1", "MenuAlliesManager.ButtonOpenInfo 0", "MenuAlliesManager.ButtonEquip");
+        // Moved to another slot, it leaves the old one, in the save too.
+        Play.Do("MenuAlliesManager.ButtonSelecSlot 1", "MenuAlliesManager.ButtonOpenInfo 0", "MenuAlliesManager.ButtonEquip", "ButtonsManager.ButtonHome");
+        Play.Start("Inicio");
+        Play.Do("wait 6", "ButtonsManager.OpenMenu 0", "MenuAlliesManager.ButtonSelecSlot 1");
         Assert.Null(InitManager.allies[2]);
         Assert.Same(Brute, InitManager.allies[1]);
 

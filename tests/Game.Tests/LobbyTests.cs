@@ -14,6 +14,7 @@ public class LobbyTests
         Assert.Contains("ButtonsManager.menus[0]: shown", screen);
         Assert.Contains("ButtonsManager.menus[0]: hidden", Play.Do("ButtonsManager.ButtonHome"));
         Play.With("GAME_OFFLINE", "1", () => Assert.Equal("", Play.Do("ButtonsManager.OpenMenu 2")));
+        Assert.StartsWith("error:", Play.Do("MenuAlliesManager.ActuLvlSpells 0"));
     }
 
     [Fact]

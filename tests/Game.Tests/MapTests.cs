@@ -34,14 +34,17 @@ public class MapTests
         MapBehaviour.eventSlotsId[1] = 2;
         MapBehaviour.eventSlotsId[2] = 3;
         MapBehaviour.eventSlotsId[3] = 4;
-        string screen = Play.Do("MapBehaviour.ButtonMap 1", "wait 2");
+        // Only the tile next to the player takes a press.
+        Assert.DoesNotContain("boxesImages[3]", Play.Do("click MapBehaviour.boxes[3]"));
+        string screen = Play.Do("click MapBehaviour.boxes[1]", "wait 2");
+        Assert.Contains("MapBehaviour.boxesImages[1]: sprite MapBehaviour.player", screen);
         Assert.Contains("MapBehaviour.ObtainedItemGameObject: shown", screen);
         Assert.Equal(1, DataBase.trashItems.Sum() + DataBase.expItems.Sum() + DataBase.ascendItems.Sum());
 
-        Play.Do("MapBehaviour.ButtonMap 2", "wait 2");
+        Play.Do("click MapBehaviour.boxes[2]", "wait 2");
         Assert.True(InitManager.allies[0].Hp < 33);
 
-        screen = Play.Do("MapBehaviour.ButtonMap 3", "wait 2");
+        screen = Play.Do("click MapBehaviour.boxes[3]", "wait 2");
         Assert.Contains("MapBehaviour.eventBG: shown", screen);
         Assert.Contains("MapBehaviour.eventOptions[2]: \"Continue\"", Play.Do("click MapBehaviour.eventOptionsBtnFunction[2]"));
     }
@@ -49,13 +52,14 @@ public class MapTests
     [Fact]
     public void AFightTileLoadsTheBattleWithEnemiesOfTheRealmScaledToTheDifficulty()
     {
-        Play.ToMap(21, 1);
+        Play.ToMap(41, 1);
         Dictionary<int, int> baseHp = EnemyManager.enemyRoster.ToDictionary(e => e.Id, e => e.Hp);
         MapBehaviour.eventSlotsId[1] = 1;
-        Assert.Contains("scene Game", Play.Do("MapBehaviour.ButtonMap 1", "wait 1.1"));
+        Assert.Contains("scene Game", Play.Do("click MapBehaviour.boxes[1]", "wait 1.1"));
         Enemy[] enemies = EnemyManager.enemies.Where(e => e != null).ToArray();
         Assert.InRange(enemies.Length, 2, 4);
-        Assert.All(enemies, e => Assert.InRange(e.Id, 12, 16));
+        // Maps 41 to 43 are the giant goblins' realm.
+        Assert.All(enemies, e => Assert.InRange(e.Id, 8, 11));
         Assert.Equal(enemies.Length, enemies.Select(e => e.Id).Distinct().Count());
         Assert.All(enemies, e => Assert.Equal(2 * baseHp[e.Id], e.Hp));
     }
@@ -90,8 +94,8 @@ public class MapTests
     {
         Play.ToMap(1, 0);
         Transform fog = Play.Find<FogMovement>().transform;
-        Play.Do("wait 1");
-        Assert.InRange(fog.position.x, 225, 235);
+        Assert.Matches("^Fog: at \\(2[23][0-9], 0\\)$", Play.Do("wait 1").Trim());
+        Assert.Matches("^Fog: at \\(2[56][0-9], 0\\)$", Play.Do("wait 1").Trim());
         fog.position = new Vector3(1099, 0);
         Play.Do("wait 1");
         // It turned at 1100 and came back 29 frames at 1 a frame.
