@@ -105,9 +105,9 @@ public static class Scenes
             BGMapSelector layouts = level.AddComponent<BGMapSelector>();
             layouts.versionedMap = true;
             layouts.versionMap = new[] { new GameObject(level.name + " mountain", false), new GameObject(level.name + " ruins", false) };
-            behaviour.boxes = Tiles("MapBehaviour.boxes", mountainNodes[i - 1], layouts.versionMap[0], behaviour);
+            behaviour.boxes = Buttons("MapBehaviour.boxes", mountainNodes[i - 1], layouts.versionMap[0], behaviour.ButtonMap);
             behaviour.boxesImages = new Image[mountainNodes[i - 1]];
-            behaviour.boxesv2 = Tiles("MapBehaviour.boxesv2", ruinsNodes[i - 1], layouts.versionMap[1], behaviour);
+            behaviour.boxesv2 = Buttons("MapBehaviour.boxesv2", ruinsNodes[i - 1], layouts.versionMap[1], behaviour.ButtonMap);
             behaviour.boxesImagesV2 = new Image[ruinsNodes[i - 1]];
             behaviour.ObtainedItemGameObjects = new GameObject[3];
             behaviour.EventGameObjects = new GameObject[3];
@@ -120,19 +120,20 @@ public static class Scenes
     }
 
     /// <summary>
-    /// A layout's tiles: each is a button that calls ButtonMap with its own index.
+    /// Buttons name[0] to name[length - 1] under parent, wired as in the scene file: pressing
+    /// button i calls press(i).
     /// </summary>
-    static Button[] Tiles(string name, int length, GameObject layout, MapBehaviour behaviour)
+    static Button[] Buttons(string name, int length, GameObject parent, System.Action<int> press)
     {
-        Button[] tiles = new Button[length];
+        Button[] buttons = new Button[length];
         for (int i = 0; i < length; i++)
         {
-            int tile = i;
-            tiles[i] = new GameObject(name + "[" + i + "]").AddComponent<Button>();
-            tiles[i].transform.SetParent(layout.transform);
-            UnityEventTools.AddPersistentListener(tiles[i].onClick, () => behaviour.ButtonMap(tile));
+            int index = i;
+            buttons[i] = new GameObject(name + "[" + i + "]").AddComponent<Button>();
+            buttons[i].transform.SetParent(parent.transform);
+            UnityEventTools.AddPersistentListener(buttons[i].onClick, () => press(index));
         }
-        return tiles;
+        return buttons;
     }
 
     /// <summary>
@@ -154,13 +155,7 @@ public static class Scenes
         Engine.CoversScreen(ally.spellBlock);
         // A character button first tells AllyBehaviour its slot (0 to 3 on each side), then runs
         // what the skill's code added.
-        ally.charBtns = new Button[8];
-        for (int i = 0; i < 8; i++)
-        {
-            int slot = i % 4;
-            ally.charBtns[i] = new GameObject("AllyBehaviour.charBtns[" + i + "]").AddComponent<Button>();
-            UnityEventTools.AddPersistentListener(ally.charBtns[i].onClick, () => ally.GetTarget(slot));
-        }
+        ally.charBtns = Buttons("AllyBehaviour.charBtns", 8, game, i => ally.GetTarget(i % 4));
         EnemyBehaviour enemy = game.AddComponent<EnemyBehaviour>();
         enemy.objectTurnBehaviour = enemy.objectActionBehaviour = enemy.objectAllyBehaviour = enemy.objectGuiBehaviour = game;
         enemy.enemyAnimators = new Animator[4];
@@ -188,8 +183,12 @@ public static class Scenes
     /// </summary>
     static GameObject[] Shown(string name, int length, float step)
     {
-        GameObject[] slots = Enumerable.Range(0, length).Select(i => new GameObject(name + "[" + i + "]")).ToArray();
-        for (int i = 0; i < length; i++) slots[i].transform.position = new Vector3(step * (i + 1), 0);
+        GameObject[] slots = new GameObject[length];
+        for (int i = 0; i < length; i++)
+        {
+            slots[i] = new GameObject(name + "[" + i + "]");
+            slots[i].transform.position = new Vector3(step * (i + 1), 0);
+        }
         return slots;
     }
 }
