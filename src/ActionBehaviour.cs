@@ -952,6 +952,17 @@ public class ActionBehaviour : MonoBehaviour
         }
     }
 
+    private bool TextSlotFree(int target, int i, string spriteName)
+    {
+        for (int j = 0; j <= i; j++)
+        {
+            if (slotsDebuffImg[target * 5 + j].sprite.name == spriteName || slotsDebuffImg[target * 5 + j].sprite == debuffImg[0])
+                return true;
+        }
+
+        return false;
+    }
+
     public void TurnController()
     {
 
@@ -1880,9 +1891,10 @@ public class ActionBehaviour : MonoBehaviour
 
                     for (int i = 0; i < 5; i++)
                     {
-                        // An empty string counts as a free text slot. Slot 4 is excluded because
-                        // it has nothing after it to pull in.
-                        if (textDebuff[target * 5 + i].text == "" && i != 4)
+                        // Texts are pulled from the first slot whose icon is this state or empty,
+                        // as in the icon shift. Slot 4 is excluded because it has nothing after it
+                        // to pull in.
+                        if (TextSlotFree(target, i, "status_poison") && i != 4)
                         {
                             textDebuff[target * 5 + i].text = textDebuff[target * 5 + i + 1].text;
                             textDebuff[target * 5 + i + 1].text = "";
@@ -1903,7 +1915,7 @@ public class ActionBehaviour : MonoBehaviour
 
                     for (int i = 0; i < 5; i++)
                     {
-                        if (textDebuff[target * 5 + i].text == "" && i != 4)
+                        if (TextSlotFree(target, i, "status_bleed") && i != 4)
                         {
                             textDebuff[target * 5 + i].text = textDebuff[target * 5 + i + 1].text;
                             textDebuff[target * 5 + i + 1].text = "";
@@ -1924,7 +1936,7 @@ public class ActionBehaviour : MonoBehaviour
 
                     for (int i = 0; i < 5; i++)
                     {
-                        if (textDebuff[target * 5 + i].text == "" && i != 4)
+                        if (TextSlotFree(target, i, "status_burn") && i != 4)
                         {
                             textDebuff[target * 5 + i].text = textDebuff[target * 5 + i + 1].text;
                             textDebuff[target * 5 + i + 1].text = "";
@@ -1945,7 +1957,7 @@ public class ActionBehaviour : MonoBehaviour
 
                     for (int i = 0; i < 5; i++)
                     {
-                        if (textDebuff[target * 5 + i].text == "" && i != 4)
+                        if (TextSlotFree(target, i, "status_stun") && i != 4)
                         {
                             textDebuff[target * 5 + i].text = textDebuff[target * 5 + i + 1].text;
                             textDebuff[target * 5 + i + 1].text = "";
@@ -1966,7 +1978,7 @@ public class ActionBehaviour : MonoBehaviour
 
                     for (int i = 0; i < 5; i++)
                     {
-                        if (textDebuff[target * 5 + i].text == "" && i != 4)
+                        if (TextSlotFree(target, i, "status_atkdown") && i != 4)
                         {
                             textDebuff[target * 5 + i].text = textDebuff[target * 5 + i + 1].text;
                             textDebuff[target * 5 + i + 1].text = "";
@@ -1987,7 +1999,7 @@ public class ActionBehaviour : MonoBehaviour
 
                     for (int i = 0; i < 5; i++)
                     {
-                        if (textDebuff[target * 5 + i].text == "" && i != 4)
+                        if (TextSlotFree(target, i, "status_atkup") && i != 4)
                         {
                             textDebuff[target * 5 + i].text = textDebuff[target * 5 + i + 1].text;
                             textDebuff[target * 5 + i + 1].text = "";
@@ -2008,7 +2020,7 @@ public class ActionBehaviour : MonoBehaviour
 
                     for (int i = 0; i < 5; i++)
                     {
-                        if (textDebuff[target * 5 + i].text == "" && i != 4)
+                        if (TextSlotFree(target, i, "status_defdown") && i != 4)
                         {
                             textDebuff[target * 5 + i].text = textDebuff[target * 5 + i + 1].text;
                             textDebuff[target * 5 + i + 1].text = "";
@@ -2029,7 +2041,7 @@ public class ActionBehaviour : MonoBehaviour
 
                     for (int i = 0; i < 5; i++)
                     {
-                        if (textDebuff[target * 5 + i].text == "" && i != 4)
+                        if (TextSlotFree(target, i, "status_defup") && i != 4)
                         {
                             textDebuff[target * 5 + i].text = textDebuff[target * 5 + i + 1].text;
                             textDebuff[target * 5 + i + 1].text = "";
@@ -2050,7 +2062,7 @@ public class ActionBehaviour : MonoBehaviour
 
                     for (int i = 0; i < 5; i++)
                     {
-                        if (textDebuff[target * 5 + i].text == "" && i != 4)
+                        if (TextSlotFree(target, i, "status_critdown") && i != 4)
                         {
                             textDebuff[target * 5 + i].text = textDebuff[target * 5 + i + 1].text;
                             textDebuff[target * 5 + i + 1].text = "";
@@ -2071,7 +2083,7 @@ public class ActionBehaviour : MonoBehaviour
 
                     for (int i = 0; i < 5; i++)
                     {
-                        if (textDebuff[target * 5 + i].text == "" && i != 4)
+                        if (TextSlotFree(target, i, "status_critup") && i != 4)
                         {
                             textDebuff[target * 5 + i].text = textDebuff[target * 5 + i + 1].text;
                             textDebuff[target * 5 + i + 1].text = "";
@@ -2092,7 +2104,7 @@ public class ActionBehaviour : MonoBehaviour
 
                     for (int i = 0; i < 5; i++)
                     {
-                        if (textDebuff[target * 5 + i].text == "" && i != 4)
+                        if (TextSlotFree(target, i, "status_guard") && i != 4)
                         {
                             textDebuff[target * 5 + i].text = textDebuff[target * 5 + i + 1].text;
                             textDebuff[target * 5 + i + 1].text = "";
