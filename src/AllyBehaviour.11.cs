@@ -371,8 +371,8 @@ public partial class AllyBehaviour : MonoBehaviour
             }
 
             ataviable.BuffDmg = boost;
-            // target here is whatever an earlier spell left behind, not the caster's slot.
-            scriptActionBehaviour.ActiveStatesImage(target, "AtkUp");
+            // The attack-up icon goes on the caster's own slot.
+            scriptActionBehaviour.ActiveStatesImage(TurnBehaviour.activeTurn, "AtkUp");
             
             // Text slots use character slots, so an ally's own slot is passed directly without the
             // +4 shift used for enemies.
