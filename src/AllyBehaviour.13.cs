@@ -161,9 +161,9 @@ public partial class AllyBehaviour : MonoBehaviour
             dmg = scriptActionBehaviour.States(target, spell.StateDmg, spell.State, spell.turnsState);
             scriptActionBehaviour.ActiveStatesImage(target, spell.State);
             scriptGuiBehaviour.UpdateAllyHP(target, false);
-            // sfxDone stops the sound from playing twice. As a result, this block and its quest
-            // progress run only when the state roll hits and the heal was 0.
-            if(scriptActionBehaviour.hit && !sfxDone)
+            // sfxDone stops the sound from playing twice. The quest progress in this block runs
+            // whenever the state roll hits.
+            if(scriptActionBehaviour.hit)
             {
                 // The main quest advances only while questCompleted[10] is 1, and the daily quest
                 // only when dqc is 1 and dqid is 12.
@@ -175,8 +175,11 @@ public partial class AllyBehaviour : MonoBehaviour
                 {
                     scriptQuestBehaviour.ContinueDailyQuest(DataBase.dqid);
                 }
-                ControlSpellSfx(TurnBehaviour.activeTurn, 60, false);
-                sfxDone = true;
+                if (!sfxDone)
+                {
+                    ControlSpellSfx(TurnBehaviour.activeTurn, 60, false);
+                    sfxDone = true;
+                }
             }
             yield return new WaitForSeconds(1.2f);
             ManageTexts(-1, target);
