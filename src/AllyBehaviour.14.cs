@@ -236,8 +236,8 @@ public partial class AllyBehaviour : MonoBehaviour
                 // The new values replace BuffDmg and BuffArmor rather than add to them, so casting
                 // again does not stack. BuffDmg feeds the min/max damage formula used by the
                 // attack spells above.
-                a.BuffDmg = boost;
-                a.BuffArmor = debuff;
+                InitManager.allies[target].BuffDmg = boost;
+                InitManager.allies[target].BuffArmor = debuff;
                 scriptActionBehaviour.ActiveStatesImage(target, "AtkUp");
                 scriptActionBehaviour.ActiveStatesImage(target, "DefUp");
             }
@@ -252,9 +252,7 @@ public partial class AllyBehaviour : MonoBehaviour
             // on.
             effectAnimators[target].gameObject.SetActive(false);
             effectAnimators[target].runtimeAnimatorController = null;
-            // The text is cleared on the caster's slot, but the buff text was shown on target. The
-            // two match only when target equals activeTurn.
-            ManageTexts(-1, TurnBehaviour.activeTurn);
+            ManageTexts(-1, target);
             spellActivated = false;
             cancelSpells[0].SetActive(false);
             cancelSpells[1].SetActive(false);
