@@ -575,11 +575,10 @@ public partial class AllyBehaviour : MonoBehaviour
                 // the caster's slot.
                 effectAnimators[target].gameObject.SetActive(true);
                 effectAnimators[target].runtimeAnimatorController = effectAnimations[7];
+                InitManager.allies[target].BuffDmg = boost;
+                scriptActionBehaviour.ActiveStatesImage(target, "AtkUp");
             }
-            a.BuffDmg = boost;
-            scriptActionBehaviour.ActiveStatesImage(target, "AtkUp");
-            // The floating text goes to the chosen ally, but the reset after the wait targets the
-            // caster's slot.
+            // The floating text goes to the chosen ally and is cleared there after the wait.
             ManageTexts(11, target);
             yield return new WaitForSeconds(1.2f);
             alliesAnimators[TurnBehaviour.activeTurn].SetBool("spell", false);
@@ -588,7 +587,7 @@ public partial class AllyBehaviour : MonoBehaviour
             spellsAnimators[TurnBehaviour.activeTurn].runtimeAnimatorController = null;
             effectAnimators[target].gameObject.SetActive(false);
             effectAnimators[target].runtimeAnimatorController = null;
-            ManageTexts(-1, TurnBehaviour.activeTurn);
+            ManageTexts(-1, target);
 
             spellActivated = false;
 
