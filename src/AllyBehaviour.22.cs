@@ -195,7 +195,13 @@ public partial class AllyBehaviour : MonoBehaviour
             //Wait animation
             yield return new WaitForSeconds(1.2f);
             //Ocultar texto dmg
-            ManageTexts(-1, target);
+            for (int i = 0; i < 4; i++)
+            {
+                if (InitManager.allies[i] != null)
+                {
+                    ManageTexts(-1, i);
+                }
+            }
             //Desactivar animacion
             alliesAnimators[TurnBehaviour.activeTurn].SetBool("spell", false);
             spellsAnimators[TurnBehaviour.activeTurn].gameObject.SetActive(false);
