@@ -316,10 +316,10 @@ public partial class AllyBehaviour : MonoBehaviour
                 debuff = scriptActionBehaviour.Buff(target, searchSpell.Boosting, "armor");
                 effectAnimators[target].gameObject.SetActive(true);
                 effectAnimators[target].runtimeAnimatorController = effectAnimations[61];
-                // The buffs go onto the caster's Ally record, while the effect and state icons are
+                // The buffs go onto the chosen ally's record, and the effect and state icons are
                 // shown at the target slot.
-                allySpell.BuffDmg = boost;
-                allySpell.BuffArmor = debuff;
+                InitManager.allies[target].BuffDmg = boost;
+                InitManager.allies[target].BuffArmor = debuff;
                 scriptActionBehaviour.ActiveStatesImage(target, "AtkUp");
                 scriptActionBehaviour.ActiveStatesImage(target, "DefUp");
             }
@@ -330,9 +330,7 @@ public partial class AllyBehaviour : MonoBehaviour
             spellsAnimators[TurnBehaviour.activeTurn].runtimeAnimatorController = null;
             effectAnimators[target].gameObject.SetActive(false);
             effectAnimators[target].runtimeAnimatorController = null;
-            // Text is cleared at the caster's slot, whereas ManageTexts(15) above wrote it at
-            // target.
-            ManageTexts(-1, TurnBehaviour.activeTurn);
+            ManageTexts(-1, target);
             spellActivated = false;
 
             cancelSpells[0].SetActive(false);
