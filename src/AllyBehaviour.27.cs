@@ -141,7 +141,7 @@ public partial class AllyBehaviour : MonoBehaviour
 				spellsAnimators[TurnBehaviour.activeTurn].gameObject.SetActive(true);
 				spellsAnimators[TurnBehaviour.activeTurn].runtimeAnimatorController = effectAnimations[9];
 				boost = scriptActionBehaviour.Buff(TurnBehaviour.activeTurn, s.Boosting, "armor");
-				e.BuffArmor = boost;
+				a.BuffArmor = boost;
 				scriptActionBehaviour.ActiveStatesImage(TurnBehaviour.activeTurn, "DefUp");
 			}
 			// Armor percentages adjust the rolled damage. For example, dmg 40 with DebuffArmor 20
