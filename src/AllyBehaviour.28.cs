@@ -344,12 +344,12 @@ public partial class AllyBehaviour : MonoBehaviour
                 }
 
                 ControlSpellSfx(TurnBehaviour.activeTurn, 137, false);
-                // The value returned by Buff is stored as the caster's BuffArmor, and the DefUp
+                // The value returned by Buff is stored as the chosen ally's BuffArmor, and the DefUp
                 // icon is shown on slot target.
                 debuff = scriptActionBehaviour.Buff(target, spell.Boosting, "armor");
                 effectAnimators[target].gameObject.SetActive(true);
                 effectAnimators[target].runtimeAnimatorController = effectAnimations[75];
-                ally.BuffArmor = debuff;
+                InitManager.allies[target].BuffArmor = debuff;
                 scriptActionBehaviour.ActiveStatesImage(target, "DefUp");
             }
             ManageTexts(14, target);
@@ -361,7 +361,7 @@ public partial class AllyBehaviour : MonoBehaviour
             spellsAnimators[TurnBehaviour.activeTurn].runtimeAnimatorController = null;
             effectAnimators[target].gameObject.SetActive(false);
             effectAnimators[target].runtimeAnimatorController = null;
-            ManageTexts(-1, TurnBehaviour.activeTurn);
+            ManageTexts(-1, target);
 
             spellActivated = false;
             cancelSpells[0].SetActive(false);
