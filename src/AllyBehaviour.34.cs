@@ -667,25 +667,25 @@ public partial class AllyBehaviour : MonoBehaviour
             // MoveEnemies starts as a coroutine, so it runs after this method returns and sees the
             // slot already nulled and its GameObject hidden.
             StartCoroutine(MoveEnemies(target));
-            // This second pass compares targetProtector against the raw enemy index, not target +
-            // 4. Matching entries get turnsProtect[target] set to 0 before Protect is called with
+            // This second pass compares targetProtector against target + 4, like the first pass.
+            // Matching entries get turnsProtect[target + 4] set to 0 before Protect is called with
             // the same index.
             for (int i = 0; i < ActionBehaviour.targetProtector.Length; i++)
             {
-                if (ActionBehaviour.targetProtector[i] == target)
+                if (ActionBehaviour.targetProtector[i] == target + 4)
                 {
-                    scriptActionBehaviour.turnsProtect[target] = 0;
-                    scriptActionBehaviour.Protect(target, i);
+                    scriptActionBehaviour.turnsProtect[target + 4] = 0;
+                    scriptActionBehaviour.Protect(target + 4, i);
                 }
             }
             // Setting the timed status effects to -1, rather than 0, clears them for this slot.
             // This reads as -1 meaning inactive and 0 meaning something else, as the guard check
             // at turnsProtect >= 0 suggests.
-            scriptActionBehaviour.turnsDebuffDmg[target]=-1;
-            scriptActionBehaviour.turnsPoison[target]=-1;
-            scriptActionBehaviour.turnsFire[target]=-1;
-            scriptActionBehaviour.turnsCurse[target]=-1;
-            scriptActionBehaviour.turnsBleeding[target]=-1;
+            scriptActionBehaviour.turnsDebuffDmg[target + 4]=-1;
+            scriptActionBehaviour.turnsPoison[target + 4]=-1;
+            scriptActionBehaviour.turnsFire[target + 4]=-1;
+            scriptActionBehaviour.turnsCurse[target + 4]=-1;
+            scriptActionBehaviour.turnsBleeding[target + 4]=-1;
         }
     }
 
