@@ -320,9 +320,9 @@ public partial class AllyBehaviour : MonoBehaviour
                 textDamage[target].color = textColors[4];
                 if (scriptActionBehaviour.hit)
                 {
-                    textDamage[target].text = TraduccionStates("-ARMOR -DMG");
+                    textDamage[target].text = TraduccionStates("-ARMOR") + " " + TraduccionStates("-DMG");
                     if (scriptActionBehaviour.critic)
-                        textDamage[target].text = TraduccionStates("-ARMOR -DMG!");
+                        textDamage[target].text = TraduccionStates("-ARMOR") + " " + TraduccionStates("-DMG!");
                 }
                 else
                 {
@@ -351,9 +351,9 @@ public partial class AllyBehaviour : MonoBehaviour
                 textDamage[target].color = textColors[4];
                 if (scriptActionBehaviour.hit)
                 {
-                    textDamage[target].text = TraduccionStates("+DMG +CRIT");
+                    textDamage[target].text = TraduccionStates("+DMG") + " +CRIT";
                     if (scriptActionBehaviour.critic)
-                        textDamage[target].text = TraduccionStates("+DMG +CRIT!");
+                        textDamage[target].text = TraduccionStates("+DMG") + " +CRIT!";
                 }
                 else
                 {
