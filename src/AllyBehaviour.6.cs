@@ -894,7 +894,13 @@ public partial class AllyBehaviour : MonoBehaviour
 
 
             yield return new WaitForSeconds(1.2f);
-            ManageTexts(-1, target);
+            for (int i = 0; i < 4; i++)
+            {
+                if (InitManager.allies[i] != null)
+                {
+                    ManageTexts(-1, i);
+                }
+            }
             alliesAnimators[TurnBehaviour.activeTurn].SetBool("spell", false);
             spellsAnimators[TurnBehaviour.activeTurn].gameObject.SetActive(false);
             spellsAnimators[TurnBehaviour.activeTurn].runtimeAnimatorController = null;
