@@ -416,9 +416,9 @@ public partial class AllyBehaviour : MonoBehaviour {
             }
             // These buffs are assigned whether or not the roll hit. Only the sound, effect and
             // quest progress depend on hit.
-            a.BuffDmg = boost;
+            InitManager.allies [target].BuffDmg = boost;
             scriptActionBehaviour.ActiveStatesImage (target, "AtkUp");
-            a.BuffArmor = debuff;
+            InitManager.allies [target].BuffArmor = debuff;
             scriptActionBehaviour.ActiveStatesImage (target, "DefUp");
             ManageTexts (15, target);
             #endregion
@@ -431,8 +431,7 @@ public partial class AllyBehaviour : MonoBehaviour {
                 spellsAnimators[TurnBehaviour.activeTurn].runtimeAnimatorController = null;
                 effectAnimators[target].gameObject.SetActive(false);
                 effectAnimators[target].runtimeAnimatorController = null;
-                // The cleared text slot is the caster's, while the text above was shown on target.
-                ManageTexts (-1, TurnBehaviour.activeTurn);
+                ManageTexts (-1, target);
 
 			spellActivated = false;
 
