@@ -99,10 +99,13 @@ public class ButtonsManager : MonoBehaviour
         // Without a connection the call returns before playing a sound or changing any menu.
         if(!api.IsThereInternetConnection()) return;
 
-        if (num == 0 && !DataBase.muteSFX)
+        if (num == 0)
         {
-            audioButtons.clip = audioClipButtons[2];
-            audioButtons.Play();
+            if (!DataBase.muteSFX)
+            {
+                audioButtons.clip = audioClipButtons[2];
+                audioButtons.Play();
+            }
             menuAlliesManager.ActuAuras();
         }
         if (num == 2 && !DataBase.muteSFX)
