@@ -1485,6 +1485,8 @@ public class EnemyBehaviour : MonoBehaviour {
         Enemy enemy = EnemyManager.enemies[turnActive];
         Ally ally = InitManager.allies[target];
         Ally ally2 = InitManager.allies[target2];
+        dmg = 0;
+        dmg2 = 0;
         scriptActionBehaviour.AccuracyController(enemy.Critical, enemy.Accuracy + 90, ally.Dodge);
         enemyAnimators[turnActive].SetBool("attack", true);
         if (scriptActionBehaviour.hit)
@@ -1501,7 +1503,7 @@ public class EnemyBehaviour : MonoBehaviour {
             scriptGuiBehaviour.UpdateAllyHP(target, true);
         }
         // Text for the first target is shown before the second roll replaces hit, critic and
-        // dodge. dmg still holds the first hit's value, or an older value if this hit missed.
+        // dodge. dmg still holds the first hit's value, or zero if this hit missed.
         ManageTexts(0, target);
         scriptActionBehaviour.AccuracyController(enemy.Critical, enemy.Accuracy + 90, ally2.Dodge);
         if (scriptActionBehaviour.hit)
@@ -1515,12 +1517,13 @@ public class EnemyBehaviour : MonoBehaviour {
             alliesAnimators[target2].SetBool("hurt", true);
             spellsAnimators[target2].gameObject.SetActive(true);
             spellsAnimators[target2].runtimeAnimatorController = effectAnimations[0];
-            // The second hit uses dmg2, but ManageTexts reads dmg, so the second target's number
-            // comes from dmg.
+            // The second hit uses dmg2, which is copied into dmg before the second target's text,
+            // because ManageTexts reads dmg.
             dmg2 = scriptActionBehaviour.Damage(75, enemy.MinDamage, enemy.MaxDamage);
             ally2.Hp -= dmg2 + dmg2 * ally2.DebuffArmor / 100 - dmg2 * ally2.BuffArmor / 100;
             scriptGuiBehaviour.UpdateAllyHP(target2, true);
         }
+        dmg = dmg2;
         ManageTexts(0, target2);
         yield return new WaitForSeconds(1.2f);
         enemyAnimators[turnActive].SetBool("attack", false);
@@ -1922,8 +1925,8 @@ public class EnemyBehaviour : MonoBehaviour {
     }
     /// <summary>
     /// GolpeDoble pattern with factor 85, and a poison roll at 85 with strength 4 on each target
-    /// that is hit. Each poison roll replaces the flags, so each target's text is shown right after
-    /// its own block.
+    /// that is hit. Each poison roll replaces dmg and the flags, so each target's text is shown
+    /// before its poison roll.
     /// </summary>
     IEnumerator GarraEnvenenada()
     {
@@ -1942,6 +1945,7 @@ public class EnemyBehaviour : MonoBehaviour {
         Enemy enemy = EnemyManager.enemies[turnActive];
         Ally ally = InitManager.allies[target];
         Ally ally2= InitManager.allies[target2];
+        dmg = 0;
         scriptActionBehaviour.AccuracyController(enemy.Critical, enemy.Accuracy + 90, ally.Dodge);
         enemyAnimators[turnActive].SetBool("attack", true);
         if (scriptActionBehaviour.hit)
@@ -1955,11 +1959,15 @@ public class EnemyBehaviour : MonoBehaviour {
             dmg = scriptActionBehaviour.Damage(85, enemy.MinDamage, enemy.MaxDamage);
             ally.Hp -= dmg + dmg * ally.DebuffArmor / 100 - dmg * ally.BuffArmor / 100;
             scriptGuiBehaviour.UpdateAllyHP(target, true);
+            ManageTexts(0, target);
             scriptActionBehaviour.AccuracyController(enemy.Critical, 85, 0);
             dmg = scriptActionBehaviour.States(target, 4, "Poison", 3);
             scriptActionBehaviour.ActiveStatesImage(target, "Poison");
         }
-        ManageTexts(0, target);
+        else
+        {
+            ManageTexts(0, target);
+        }
         scriptActionBehaviour.AccuracyController(enemy.Critical, enemy.Accuracy + 90, ally2.Dodge);
         if (scriptActionBehaviour.hit)
         {
@@ -1975,11 +1983,17 @@ public class EnemyBehaviour : MonoBehaviour {
             dmg2 = scriptActionBehaviour.Damage(85, enemy.MinDamage, enemy.MaxDamage);
             ally2.Hp -= dmg2 + dmg2 * ally2.DebuffArmor / 100 - dmg2 * ally2.BuffArmor / 100;
             scriptGuiBehaviour.UpdateAllyHP(target2, true);
+            dmg = dmg2;
+            ManageTexts(0, target2);
             scriptActionBehaviour.AccuracyController(enemy.Critical, 85, 0);
             dmg = scriptActionBehaviour.States(target2, 4, "Poison", 3);
             scriptActionBehaviour.ActiveStatesImage(target2, "Poison");
         }
-        ManageTexts(0, target2);
+        else
+        {
+            dmg = 0;
+            ManageTexts(0, target2);
+        }
         yield return new WaitForSeconds(1.2f);
         enemyAnimators[turnActive].SetBool("attack", false);
         alliesAnimators[target].SetBool("hurt", false);
@@ -2386,6 +2400,7 @@ public class EnemyBehaviour : MonoBehaviour {
         Enemy enemy = EnemyManager.enemies[turnActive];
         Ally ally = InitManager.allies[target];
         Ally ally2 = InitManager.allies[target2];
+        dmg = 0;
         scriptActionBehaviour.AccuracyController(enemy.Critical, enemy.Accuracy + 90, ally.Dodge);
         enemyAnimators[turnActive].SetBool("attack", true);
         if (scriptActionBehaviour.hit)
@@ -2399,11 +2414,15 @@ public class EnemyBehaviour : MonoBehaviour {
             dmg = scriptActionBehaviour.Damage(85, enemy.MinDamage, enemy.MaxDamage);
             ally.Hp -= dmg + dmg * ally.DebuffArmor / 100 - dmg * ally.BuffArmor / 100;
             scriptGuiBehaviour.UpdateAllyHP(target, true);
+            ManageTexts(0, target);
             scriptActionBehaviour.AccuracyController(enemy.Critical, 70, 0);
             dmg = scriptActionBehaviour.States(target, 2, "Fire", 3);
             scriptActionBehaviour.ActiveStatesImage(target, "Fire");
         }
-        ManageTexts(0, target);
+        else
+        {
+            ManageTexts(0, target);
+        }
         scriptActionBehaviour.AccuracyController(enemy.Critical, enemy.Accuracy + 90, ally2.Dodge);
         if (scriptActionBehaviour.hit)
         {
@@ -2419,11 +2438,17 @@ public class EnemyBehaviour : MonoBehaviour {
             dmg2 = scriptActionBehaviour.Damage(85, enemy.MinDamage, enemy.MaxDamage);
             ally2.Hp -= dmg2 + dmg2 * ally2.DebuffArmor / 100 - dmg2 * ally2.BuffArmor / 100;
             scriptGuiBehaviour.UpdateAllyHP(target2, true);
+            dmg = dmg2;
+            ManageTexts(0, target2);
             scriptActionBehaviour.AccuracyController(enemy.Critical, 70, 0);
             dmg = scriptActionBehaviour.States(target2, 2, "Fire", 3);
             scriptActionBehaviour.ActiveStatesImage(target2, "Fire");
         }
-        ManageTexts(0, target2);
+        else
+        {
+            dmg = 0;
+            ManageTexts(0, target2);
+        }
         yield return new WaitForSeconds(1.2f);
         enemyAnimators[turnActive].SetBool("attack", false);
         alliesAnimators[target].SetBool("hurt", false);
@@ -3042,6 +3067,38 @@ public class EnemyBehaviour : MonoBehaviour {
 
                     default:
                         translate = "-DMG!";
+                        break;
+                }
+                break;
+
+            case "-DMG -ARMOR":
+                switch (Application.systemLanguage)
+                {
+                    case SystemLanguage.English:
+                        translate = "-DMG -ARMOR";
+                        break;
+                    case SystemLanguage.Spanish:
+                        translate = "-DÑO -AR";
+                        break;
+
+                    default:
+                        translate = "-DMG -ARMOR";
+                        break;
+                }
+                break;
+
+            case "-DMG -ARMOR!":
+                switch (Application.systemLanguage)
+                {
+                    case SystemLanguage.English:
+                        translate = "-DMG -ARMOR!";
+                        break;
+                    case SystemLanguage.Spanish:
+                        translate = "-DÑO -AR!";
+                        break;
+
+                    default:
+                        translate = "-DMG -ARMOR!";
                         break;
                 }
                 break;
