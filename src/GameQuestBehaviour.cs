@@ -2042,7 +2042,7 @@ public class GameQuestBehaviour : MonoBehaviour {
 
                             // There is no checkBool1 guard here. Each of slots 0 to 3 holding an
                             // Id from 54 to 59 adds 1, so two such allies add 2 in one win.
-                            // CompleteQuest case 58 tests for exactly 1.
+                            // CompleteQuest case 58 tests for at least 1.
                             if (InitManager.allies[j].Id > 53 && InitManager.allies[j].Id <= 59) {
 
                                 DataBase.questInt[num] += 1;
@@ -2761,7 +2761,7 @@ public class GameQuestBehaviour : MonoBehaviour {
 
                             // As in quest 58, each ally in slots 0 to 3 with an Id from 65 to 69
                             // adds 1, with no per-win limit. CompleteQuest case 90 tests for
-                            // exactly 1.
+                            // at least 1.
                             if (InitManager.allies[j].Id > 64 && InitManager.allies[j].Id <= 69) {
 
                                 DataBase.questInt[num] += 1;
@@ -3158,7 +3158,7 @@ public class GameQuestBehaviour : MonoBehaviour {
 
                         // Quest 3 has no count. The two-potion match found at level start is
                         // enough.
-                        if (SelecMapManager.mapSelectedNum <= 20 && checkBool) {
+                        if (SelecMapManager.mapSelectedNum <= 20 && checkCounter == 2) {
 
                             DataBase.questCompleted[num] = 2;
 
@@ -3667,9 +3667,9 @@ public class GameQuestBehaviour : MonoBehaviour {
 
                         if (SelecMapManager.mapSelectedNum > 40 && SelecMapManager.mapSelectedNum <= 43 && checkBool) {
 
-                            // The test is exactly 1, not at least 1, so a count that has gone past
-                            // 1 will not match.
-                            if (DataBase.questInt[num] == 1) {
+                            // The test is at least 1, so a count that has gone past 1 still
+                            // matches.
+                            if (DataBase.questInt[num] >= 1) {
 
                                 DataBase.questCompleted[num] = 2;
 
@@ -4101,8 +4101,8 @@ public class GameQuestBehaviour : MonoBehaviour {
 
                         if (SelecMapManager.mapSelectedNum > 63 && SelecMapManager.mapSelectedNum <= 66 && checkBool) {
 
-                            // The test is exactly 1, as for quest 58.
-                            if (DataBase.questInt[num] == 1) {
+                            // The test is at least 1, as for quest 58.
+                            if (DataBase.questInt[num] >= 1) {
 
                                 DataBase.questCompleted[num] = 2;
 
