@@ -1437,9 +1437,10 @@ public class InvocationManager : MonoBehaviour
 
             for (int a = 0; a < DataBase.allySlotId.Length; a++)
             {
-                // The ranges here cover ids 1 to 12, 17 to 28, 34 to 41 and 74 to 78.
+                // The ranges here cover ids 1 to 12, 17 to 28, 34 to 41, 46 to 49 and 74 to 78.
                 if (DataBase.allySlotId[a] > 0 && DataBase.allySlotId[a] < 13 || DataBase.allySlotId[a] > 16 && DataBase.allySlotId[a] < 29
-                    || DataBase.allySlotId[a] > 33 && DataBase.allySlotId[a] < 42 || DataBase.allySlotId[a] > 73 && DataBase.allySlotId[a] < 79)
+                    || DataBase.allySlotId[a] > 33 && DataBase.allySlotId[a] < 42 || DataBase.allySlotId[a] > 45 && DataBase.allySlotId[a] < 50
+                    || DataBase.allySlotId[a] > 73 && DataBase.allySlotId[a] < 79)
                 {
                     if (DataBase.allySlotId[a] != 0)
                     {
