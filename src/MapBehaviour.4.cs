@@ -139,11 +139,11 @@ public partial class MapBehaviour : MonoBehaviour
                         allyPortraitsAnimator[i].runtimeAnimatorController = null;
                         allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                         // Example: an ally at 5 Hp ends at -2 and is raised to 1. An ally at 7 Hp
-                        // ends at exactly 0 and stays at 0, because only a negative result is
-                        // raised.
+                        // ends at exactly 0 and is also raised to 1, because any result of 0 or
+                        // less is raised.
                         InitManager.allies[i].Hp -= 7;
 
-                        if (InitManager.allies[i].Hp < 0)
+                        if (InitManager.allies[i].Hp <= 0)
                         {
                             InitManager.allies[i].Hp = 1;
                         }
@@ -195,7 +195,7 @@ public partial class MapBehaviour : MonoBehaviour
                             allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                             InitManager.allies[i].Hp -= 10;
 
-                            if (InitManager.allies[i].Hp < 0)
+                            if (InitManager.allies[i].Hp <= 0)
                             {
                                 InitManager.allies[i].Hp = 1;
                             }
@@ -608,7 +608,7 @@ public partial class MapBehaviour : MonoBehaviour
                             allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                             InitManager.allies[i].Hp -= 20;
 
-                            if (InitManager.allies[i].Hp < 0)
+                            if (InitManager.allies[i].Hp <= 0)
                             {
                                 InitManager.allies[i].Hp = 1;
                             }
@@ -906,8 +906,7 @@ public partial class MapBehaviour : MonoBehaviour
                     CloseMenus(1);
                 });
 
-                // Each existing ally loses 15. A negative result is raised to 1, and exactly 0
-                // stays 0.
+                // Each existing ally loses 15. A result of 0 or less is raised to 1.
                 for (int i = 0; i < InitManager.allies.Length; i++)
                 {
                     if (InitManager.allies[i] != null)
@@ -916,7 +915,7 @@ public partial class MapBehaviour : MonoBehaviour
                         allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                         InitManager.allies[i].Hp -= 15;
 
-                        if (InitManager.allies[i].Hp < 0)
+                        if (InitManager.allies[i].Hp <= 0)
                         {
                             InitManager.allies[i].Hp = 1;
                         }
@@ -1079,7 +1078,7 @@ public partial class MapBehaviour : MonoBehaviour
                         allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                         InitManager.allies[i].Hp -= 7;
 
-                        if (InitManager.allies[i].Hp < 0)
+                        if (InitManager.allies[i].Hp <= 0)
                         {
                             InitManager.allies[i].Hp = 1;
                         }
@@ -1132,7 +1131,7 @@ public partial class MapBehaviour : MonoBehaviour
                             allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                             InitManager.allies[i].Hp -= 10;
 
-                            if (InitManager.allies[i].Hp < 0)
+                            if (InitManager.allies[i].Hp <= 0)
                             {
                                 InitManager.allies[i].Hp = 1;
                             }
@@ -1516,7 +1515,7 @@ public partial class MapBehaviour : MonoBehaviour
                             allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                             InitManager.allies[i].Hp -= 10;
 
-                            if (InitManager.allies[i].Hp < 0)
+                            if (InitManager.allies[i].Hp <= 0)
                             {
                                 InitManager.allies[i].Hp = 1;
                             }
@@ -1651,7 +1650,7 @@ public partial class MapBehaviour : MonoBehaviour
                     CloseMenus(1);
                 });
 
-                // Each existing ally loses 10. A negative result is raised to 1.
+                // Each existing ally loses 10. A result of 0 or less is raised to 1.
                 for (int i = 0; i < InitManager.allies.Length; i++)
                 {
                     if (InitManager.allies[i] != null)
@@ -1660,7 +1659,7 @@ public partial class MapBehaviour : MonoBehaviour
                         allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                         InitManager.allies[i].Hp -= 10;
 
-                        if (InitManager.allies[i].Hp < 0)
+                        if (InitManager.allies[i].Hp <= 0)
                         {
                             InitManager.allies[i].Hp = 1;
                         }
@@ -1724,8 +1723,8 @@ public partial class MapBehaviour : MonoBehaviour
                     CloseMenus(1);
                 });
 
-                // Each existing ally loses 7. A negative result is raised to 1. No gold or candy
-                // is given.
+                // Each existing ally loses 7. A result of 0 or less is raised to 1. No gold or
+                // candy is given.
                 for (int i = 0; i < InitManager.allies.Length; i++)
                 {
                     if (InitManager.allies[i] != null)
@@ -1734,7 +1733,7 @@ public partial class MapBehaviour : MonoBehaviour
                         allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                         InitManager.allies[i].Hp -= 7;
 
-                        if (InitManager.allies[i].Hp < 0)
+                        if (InitManager.allies[i].Hp <= 0)
                         {
                             InitManager.allies[i].Hp = 1;
                         }
@@ -1785,7 +1784,7 @@ public partial class MapBehaviour : MonoBehaviour
                             allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                             InitManager.allies[i].Hp -= 10;
 
-                            if (InitManager.allies[i].Hp < 0)
+                            if (InitManager.allies[i].Hp <= 0)
                             {
                                 InitManager.allies[i].Hp = 1;
                             }
@@ -2111,7 +2110,7 @@ public partial class MapBehaviour : MonoBehaviour
                     CloseMenus(1);
                 });
 
-                // Each existing ally loses 10. A negative result is raised to 1.
+                // Each existing ally loses 10. A result of 0 or less is raised to 1.
                 for (int i = 0; i < InitManager.allies.Length; i++)
                 {
                     if (InitManager.allies[i] != null)
@@ -2120,7 +2119,7 @@ public partial class MapBehaviour : MonoBehaviour
                         allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                         InitManager.allies[i].Hp -= 10;
 
-                        if (InitManager.allies[i].Hp < 0)
+                        if (InitManager.allies[i].Hp <= 0)
                         {
                             InitManager.allies[i].Hp = 1;
                         }
@@ -2167,7 +2166,7 @@ public partial class MapBehaviour : MonoBehaviour
                             allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                             InitManager.allies[i].Hp -= 20;
 
-                            if (InitManager.allies[i].Hp < 0)
+                            if (InitManager.allies[i].Hp <= 0)
                             {
                                 InitManager.allies[i].Hp = 1;
                             }
@@ -2246,7 +2245,7 @@ public partial class MapBehaviour : MonoBehaviour
                             allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                             InitManager.allies[i].Hp -= 15;
 
-                            if (InitManager.allies[i].Hp < 0)
+                            if (InitManager.allies[i].Hp <= 0)
                             {
                                 InitManager.allies[i].Hp = 1;
                             }
@@ -2318,7 +2317,7 @@ public partial class MapBehaviour : MonoBehaviour
                             allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                             InitManager.allies[i].Hp -= 20;
 
-                            if (InitManager.allies[i].Hp < 0)
+                            if (InitManager.allies[i].Hp <= 0)
                             {
                                 InitManager.allies[i].Hp = 1;
                             }
@@ -2614,7 +2613,7 @@ public partial class MapBehaviour : MonoBehaviour
                             // Hp ends at 0.
                             InitManager.allies[i].Hp -= 4;
 
-                            if (InitManager.allies[i].Hp < 0)
+                            if (InitManager.allies[i].Hp <= 0)
                             {
                                 InitManager.allies[i].Hp = 1;
                             }
@@ -3118,8 +3117,8 @@ public partial class MapBehaviour : MonoBehaviour
                     CloseMenus(1);
                 });
 
-                // Each existing ally loses 15. A negative result is raised to 1. Then 500 gold is
-                // given.
+                // Each existing ally loses 15. A result of 0 or less is raised to 1. Then 500
+                // gold is given.
                 for (int i = 0; i < InitManager.allies.Length; i++)
                 {
                     if (InitManager.allies[i] != null)
@@ -3128,7 +3127,7 @@ public partial class MapBehaviour : MonoBehaviour
                         allyPortraitsAnimator[i].runtimeAnimatorController = allyPortraitsAnimations[0];
                         InitManager.allies[i].Hp -= 15;
 
-                        if (InitManager.allies[i].Hp < 0)
+                        if (InitManager.allies[i].Hp <= 0)
                         {
                             InitManager.allies[i].Hp = 1;
                         }
