@@ -405,9 +405,9 @@ public partial class MapBehaviour : MonoBehaviour
                                         // example, a roll of 4 with lessDmgTrap 50 deals 200/100 =
                                         // 2, while a roll of 1 with 60 deals 60/100 = 0.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(1, 6) * DataBase.lessDmgTrap / 100;
-                                        // An ally pushed below zero is set to 1, so a trap on its
-                                        // own leaves a negative total at 1 HP.
-                                        if (InitManager.allies[k].Hp < 0)
+                                        // An ally pushed to zero or below is set to 1, so a trap on
+                                        // its own leaves a non-positive total at 1 HP.
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             // This is the same floor as the unreduced branch
                                             // below.
@@ -419,7 +419,7 @@ public partial class MapBehaviour : MonoBehaviour
                                         // Easy deals the full 1..5 when no reduction is active,
                                         // because Range excludes 6.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(1, 6);
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             // The floor of 1 applies to unreduced damage as well.
                                             InitManager.allies[k].Hp = 1;
@@ -790,7 +790,7 @@ public partial class MapBehaviour : MonoBehaviour
                                         // For example, a roll of 7 with lessDmgTrap 40 deals
                                         // 280/100 = 2.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(3, 8) * DataBase.lessDmgTrap / 100;
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -799,9 +799,9 @@ public partial class MapBehaviour : MonoBehaviour
                                     {
                                         // The full Normal roll is 3..7, because Range excludes 8.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(3, 8);
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
-                                            // A result below zero is set to 1.
+                                            // A result of zero or below is set to 1.
                                             InitManager.allies[k].Hp = 1;
                                         }
                                     }
@@ -1131,7 +1131,7 @@ public partial class MapBehaviour : MonoBehaviour
                                         // For example, a roll of 10 with lessDmgTrap 75 deals
                                         // 750/100 = 7, because integer division drops the .5.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(5, 11) * DataBase.lessDmgTrap / 100;
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -1140,7 +1140,7 @@ public partial class MapBehaviour : MonoBehaviour
                                     {
                                         // The full Hard roll is 5..10, because Range excludes 11.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(5, 11);
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -1471,7 +1471,7 @@ public partial class MapBehaviour : MonoBehaviour
                                         // For example, a roll of 5 with lessDmgTrap 20 deals
                                         // 100/100 = 1.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(1, 6) * DataBase.lessDmgTrap / 100;
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -1480,7 +1480,7 @@ public partial class MapBehaviour : MonoBehaviour
                                     {
                                         // The full Easy damage is 1..5.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(1, 6);
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -1791,7 +1791,7 @@ public partial class MapBehaviour : MonoBehaviour
                                         // For example, a roll of 3 with lessDmgTrap 30 deals
                                         // 90/100 = 0, so a reduced trap can deal nothing.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(3, 8) * DataBase.lessDmgTrap / 100;
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -1800,7 +1800,7 @@ public partial class MapBehaviour : MonoBehaviour
                                     {
                                         // The full Normal damage is 3..7.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(3, 8);
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -2112,7 +2112,7 @@ public partial class MapBehaviour : MonoBehaviour
                                         // For example, a roll of 6 with lessDmgTrap 50 deals
                                         // 300/100 = 3.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(5, 11) * DataBase.lessDmgTrap / 100;
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -2121,7 +2121,7 @@ public partial class MapBehaviour : MonoBehaviour
                                     {
                                         // The full Hard damage is 5..10.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(5, 11);
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -2446,7 +2446,7 @@ public partial class MapBehaviour : MonoBehaviour
                                         // For example, a roll of 2 with lessDmgTrap 50 deals
                                         // 100/100 = 1.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(1, 6) * DataBase.lessDmgTrap / 100;
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -2455,7 +2455,7 @@ public partial class MapBehaviour : MonoBehaviour
                                     {
                                         // The full Easy damage is 1..5.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(1, 6);
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -2762,7 +2762,7 @@ public partial class MapBehaviour : MonoBehaviour
                                         // For example, a roll of 5 with lessDmgTrap 60 deals
                                         // 300/100 = 3.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(3, 8) * DataBase.lessDmgTrap / 100;
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -2771,7 +2771,7 @@ public partial class MapBehaviour : MonoBehaviour
                                     {
                                         // The full Normal damage is 3..7.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(3, 8);
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -3083,7 +3083,7 @@ public partial class MapBehaviour : MonoBehaviour
                                         // For example, a roll of 9 with lessDmgTrap 25 deals
                                         // 225/100 = 2.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(5, 11) * DataBase.lessDmgTrap / 100;
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
@@ -3092,7 +3092,7 @@ public partial class MapBehaviour : MonoBehaviour
                                     {
                                         // The full Hard damage is 5..10.
                                         InitManager.allies[k].Hp -= UnityEngine.Random.Range(5, 11);
-                                        if (InitManager.allies[k].Hp < 0)
+                                        if (InitManager.allies[k].Hp <= 0)
                                         {
                                             InitManager.allies[k].Hp = 1;
                                         }
