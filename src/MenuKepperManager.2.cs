@@ -9,6 +9,8 @@ public partial class MenuKepperManager : MonoBehaviour {
 	public void ButtonOpenInfoInfoAscend(){
 		textLevelRequiredAscend.SetActive (false);
 		textAscensionDone.SetActive (false);
+		buttonAcceptAscend.SetActive (false);
+		goldAscension = 0;
 		// Price labels are only ever turned red further down, never back to white. This reset
 		// stops a shortfall shown for the previous hero from carrying over. Everything below
 		// indexes textPriceT and imgSlotsAscend at 0..4, so both need at least five entries.
