@@ -143,7 +143,7 @@ public partial class MenuKepperManager : MonoBehaviour {
                                 // The float casts force real division: with integers, 150 / 200
                                 // would give 0 instead of 0.75. expRequiredTemp is set elsewhere
                                 // and must already hold the current requirement when this runs.
-                                fillamountTemp = ((float)experienceTemp + (float)ally.Experience) / (float)expRequiredTemp;
+                                fillamountTemp = (float)experienceTemp / (float)expRequiredTemp;
                                 // Capped at 1 so a pool larger than expRequiredTemp shows a full
                                 // bar. If expRequiredTemp is 0, a positive numerator gives
                                 // infinity, which this cap also turns into 1.
@@ -169,7 +169,7 @@ public partial class MenuKepperManager : MonoBehaviour {
                                 }
                                 textExpRemaining.text = string.Empty;
 
-                                fillamountTemp = ((float)experienceTemp + (float)ally.Experience) / (float)expRequiredTemp;
+                                fillamountTemp = (float)experienceTemp / (float)expRequiredTemp;
                                 if (fillamountTemp > 1) {
                                     fillamountTemp = 1;
                                 }
@@ -720,7 +720,7 @@ public partial class MenuKepperManager : MonoBehaviour {
                                 textExpRemaining.text = string.Empty;
 
                                 // Same bar formula and cap at 1 as in the STR branch.
-                                fillamountTemp = ((float)experienceTemp + (float)ally.Experience) / (float)expRequiredTemp;
+                                fillamountTemp = (float)experienceTemp / (float)expRequiredTemp;
                                 if (fillamountTemp > 1) {
                                     fillamountTemp = 1;
                                 }
@@ -740,7 +740,7 @@ public partial class MenuKepperManager : MonoBehaviour {
                                 }
                                 textExpRemaining.text = string.Empty;
 
-                                fillamountTemp = ((float)experienceTemp + (float)ally.Experience) / (float)expRequiredTemp;
+                                fillamountTemp = (float)experienceTemp / (float)expRequiredTemp;
                                 if (fillamountTemp > 1) {
                                     fillamountTemp = 1;
                                 }
@@ -1206,7 +1206,7 @@ public partial class MenuKepperManager : MonoBehaviour {
                                 }
                                 textExpRemaining.text = string.Empty;
 
-                                fillamountTemp = ((float)experienceTemp + (float)ally.Experience) / (float)expRequiredTemp;
+                                fillamountTemp = (float)experienceTemp / (float)expRequiredTemp;
                                 if (fillamountTemp > 1) {
                                     fillamountTemp = 1;
                                 }
@@ -1226,7 +1226,7 @@ public partial class MenuKepperManager : MonoBehaviour {
                                 }
                                 textExpRemaining.text = string.Empty;
 
-                                fillamountTemp = ((float)experienceTemp + (float)ally.Experience) / (float)expRequiredTemp;
+                                fillamountTemp = (float)experienceTemp / (float)expRequiredTemp;
                                 if (fillamountTemp > 1) {
                                     fillamountTemp = 1;
                                 }
@@ -1693,7 +1693,7 @@ public partial class MenuKepperManager : MonoBehaviour {
                                 }
                                 textExpRemaining.text = string.Empty;
 
-                                fillamountTemp = ((float)experienceTemp + (float)ally.Experience) / (float)expRequiredTemp;
+                                fillamountTemp = (float)experienceTemp / (float)expRequiredTemp;
                                 if (fillamountTemp > 1) {
                                     fillamountTemp = 1;
                                 }
@@ -1713,7 +1713,7 @@ public partial class MenuKepperManager : MonoBehaviour {
                                 }
                                 textExpRemaining.text = string.Empty;
 
-                                fillamountTemp = ((float)experienceTemp + (float)ally.Experience) / (float)expRequiredTemp;
+                                fillamountTemp = (float)experienceTemp / (float)expRequiredTemp;
                                 if (fillamountTemp > 1) {
                                     fillamountTemp = 1;
                                 }
@@ -2220,7 +2220,7 @@ public partial class MenuKepperManager : MonoBehaviour {
                     textExpRemaining.text = string.Empty;
 
                     // Same bar formula and cap at 1 as above.
-                    fillamountTemp = ((float)experienceTemp + (float)ally.Experience) / (float)expRequiredTemp;
+                    fillamountTemp = (float)experienceTemp / (float)expRequiredTemp;
                     if (fillamountTemp > 1) {
                         fillamountTemp = 1;
                     }
@@ -2240,7 +2240,7 @@ public partial class MenuKepperManager : MonoBehaviour {
                     }
                     textExpRemaining.text = string.Empty;
 
-                    fillamountTemp = ((float)experienceTemp + (float)ally.Experience) / (float)expRequiredTemp;
+                    fillamountTemp = (float)experienceTemp / (float)expRequiredTemp;
                     if (fillamountTemp > 1) {
                         fillamountTemp = 1;
                     }
