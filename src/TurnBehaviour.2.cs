@@ -157,6 +157,7 @@ public partial class TurnBehaviour : MonoBehaviour
                         yield return new WaitForSeconds(1f);
                         scriptActionBehaviour.IsDead(turno);
                         ChangeTurn();
+                        yield break;
                     }
                 }
             } else
@@ -172,6 +173,7 @@ public partial class TurnBehaviour : MonoBehaviour
                         yield return new WaitForSeconds(1f);
                         scriptActionBehaviour.IsDead(turno);
                         ChangeTurn();
+                        yield break;
                     }
                 }
             }
@@ -214,6 +216,7 @@ public partial class TurnBehaviour : MonoBehaviour
                         yield return new WaitForSeconds(1f);
                         scriptActionBehaviour.IsDead(turno);
                         ChangeTurn();
+                        yield break;
                     }
                 }
             } else
@@ -229,6 +232,7 @@ public partial class TurnBehaviour : MonoBehaviour
                         yield return new WaitForSeconds(1f);
                         scriptActionBehaviour.IsDead(turno);
                         ChangeTurn();
+                        yield break;
                     }
                 }
             }
@@ -266,6 +270,7 @@ public partial class TurnBehaviour : MonoBehaviour
                         yield return new WaitForSeconds(1f);
                         scriptActionBehaviour.IsDead(turno);
                         ChangeTurn();
+                        yield break;
                     }
                 }
             } else
@@ -281,6 +286,7 @@ public partial class TurnBehaviour : MonoBehaviour
                         yield return new WaitForSeconds(1f);
                         scriptActionBehaviour.IsDead(turno);
                         ChangeTurn();
+                        yield break;
                     }
                 }
             }
