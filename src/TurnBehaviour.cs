@@ -25,7 +25,7 @@ public partial class TurnBehaviour : MonoBehaviour {
 
 
     private bool defeat = false;
-    private int initMax = 0;
+    private int initMax = int.MinValue;
     private int whileCont = 0;
     private bool whileFlag = false;
     public static bool enemyTurn;
@@ -1004,7 +1004,7 @@ public partial class TurnBehaviour : MonoBehaviour {
 
     /// <summary>
     /// Copies current initiatives into inits. The cast to int drops any fraction, so 7.9 becomes 7.
-    /// Empty slots get -1, which can never beat initMax, because initMax is never below 0.
+    /// Empty slots get -1, and GetTurns skips them because their slots are empty and marked done.
     /// </summary>
     void GetInitiatives()
     {
@@ -1032,8 +1032,8 @@ public partial class TurnBehaviour : MonoBehaviour {
     /// <summary>
     /// Picks the next fighter. Slots 0-3 are allies and 4-7 are enemies, so activeTurn comes out as
     /// a slot number and is converted back to a side index at the end. initMax is not reset here,
-    /// so callers must clear it to 0 first, as ChangeTurn does. Otherwise a fighter below the
-    /// previous maximum could never win the scan.
+    /// so callers must clear it to int.MinValue first, as ChangeTurn does. Otherwise a fighter
+    /// below the previous maximum could never win the scan.
     /// </summary>
     public void GetTurns()
     {
@@ -1063,9 +1063,8 @@ public partial class TurnBehaviour : MonoBehaviour {
                     initsIDs[j] = i;
                     j++;
                 }
-                // Because the test is strictly greater, a fighter with initiative 0 never claims
-                // the lead while initMax is 0. It can only enter through the equality branch
-                // above.
+                // initMax starts below every initiative, so the first fighter still to act
+                // claims the lead even at initiative 0 or lower.
                 if (inits[i] > initMax && passedTurn[i] == false && InitManager.allies[id] != null)
                 {
                     // A new highest value restarts the tie list. j goes back to 1, so only ties
@@ -1177,7 +1176,7 @@ public partial class TurnBehaviour : MonoBehaviour {
 
             // Clearing initMax lets the scan in GetTurns find the highest initiative among the
             // fighters that have not acted yet.
-            initMax = 0;
+            initMax = int.MinValue;
             GetTurns();
             if (enemyTurn)
             {
