@@ -141,6 +141,29 @@ public class GameTests
     }
 
     [Fact]
+    public void FightersWithoutInitiativeStillTakeTheirTurns()
+    {
+        ToBattle(ally => { Strong(ally); ally.Initiative = 0; }, 1, 3);
+        foreach (Enemy enemy in EnemyManager.enemies.Where(enemy => enemy != null)) enemy.Initiative = -1;
+        Play.Load("Game");
+        Play.Do("wait 3.1");
+        Assert.Contains("TurnBehaviour.turnText: \"Turns: 2\"", Swipe(6));
+    }
+
+    [Fact]
+    public void ABuffCastOnAnotherAllyGoesToThatAlly()
+    {
+        // The Unknown Wanderer's Leadership on the Brute.
+        ToBattle(new[] { 47, 1 }, ally => { Strong(ally); ally.Initiative = ally.Id == 1 ? 1 : 50; }, new string[0], 12);
+        Play.Do("wait 3.1", "AllyBehaviour.Spell2");
+        Assert.Contains("AllyBehaviour.textDamage[1]: \"+DMG\"", Play.Do("click AllyBehaviour.charBtns[1]"));
+        Assert.Contains("AllyBehaviour.textAnimators[1]: hidden", Play.Do("wait 2"));
+        Assert.True(InitManager.allies[1].BuffDmg > 0);
+        Assert.Equal(0, InitManager.allies[0].BuffDmg);
+        Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
     public void KillsInTheRunAdvanceTheActiveAndTheDailyQuest()
     {
         ToBattle(Strong, 3);
@@ -153,6 +176,23 @@ public class GameTests
         Play.Do("wait 3.1");
         Swipe();
         Assert.Equal((20, 2, 1), (DataBase.questInt[1], DataBase.questCompleted[1], DataBase.dqint));
+    }
+
+    [Fact]
+    public void ThePotionQuestNeedsTwoPotionsWhileADailyQuestIsUnderWay()
+    {
+        foreach (bool potions in new[] { false, true })
+        {
+            ToBattle(new[] { 1 }, Strong, potions ? new[] { "ButtonsManager.OpenMenu 6", "MenuBuyItemsManager.Items 4", "MenuBuyItemsManager.Items 5" } : new string[0], 7);
+            DataBase.questActiveNum = 3;
+            DataBase.questCompleted[3] = 1;
+            DataBase.dqc = 1;
+            DataBase.dqid = 18;
+            Play.Load("Game");
+            Play.Do("wait 3.1");
+            Swipe(5);
+            Assert.Equal(potions ? 2 : 1, DataBase.questCompleted[3]);
+        }
     }
 
     [Fact]
@@ -200,6 +240,21 @@ public class GameTests
         Assert.True(Roster(1).Level > 1);
         Assert.Contains("scene Lobby", Play.Do("ButtonsManager.BacktoLobby"));
         Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
+    public void ABossWinWithTwoOfTheQuestsAlliesCompletesIt()
+    {
+        ToBattle(new[] { 1, 54, 55 }, ally => { Strong(ally); ally.Initiative = ally.Id == 1 ? 50 : 1; }, new string[0], 9);
+        SelecMapManager.mapSelectedNum = 41;
+        MapBehaviour.bossBattle = true;
+        DataBase.questActiveNum = 58;
+        DataBase.questCompleted[58] = 1;
+        Play.Load("Game");
+        Play.Do("wait 3.1");
+        Swipe();
+        Play.Do("TurnBehaviour.LastScreenCaller", "wait 2");
+        Assert.Equal((2, 2), (DataBase.questInt[58], DataBase.questCompleted[58]));
     }
 
     [Fact]

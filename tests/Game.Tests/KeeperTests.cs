@@ -98,6 +98,11 @@ public class KeeperTests
         DataBase.currency[42] = DataBase.currency[22] = 5;
         DataBase.currency[0] = 10000;
         Assert.Contains("MenuKepperManager.buttonAcceptAscend: shown", Play.Do("MenuKepperManager.ButtonOpenInfoInfoAscend"));
+        // Without the medals, reopened, it can't be accepted.
+        DataBase.currency[42] = 0;
+        Assert.Contains("MenuKepperManager.buttonAcceptAscend: hidden", Play.Do("MenuKepperManager.ButtonOpenInfoInfoAscend"));
+        DataBase.currency[42] = 5;
+        Play.Do("MenuKepperManager.ButtonOpenInfoInfoAscend");
         int hp = Brute.Hp;
         Play.Do("MenuKepperManager.ButtonAcceptAscension");
         Assert.Equal((1, hp + 10), (Brute.AscensionLvl, Brute.Hp));

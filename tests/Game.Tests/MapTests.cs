@@ -43,6 +43,10 @@ public class MapTests
 
         Play.Do("click MapBehaviour.boxes[2]", "wait 2");
         Assert.True(InitManager.allies[0].Hp < 33);
+        // The brambles take 7: an ally with just 7 left keeps 1.
+        InitManager.allies[0].Hp = 7;
+        Play.Do("MapBehaviour.AfterEvent 3");
+        Assert.Equal(1, InitManager.allies[0].Hp);
 
         screen = Play.Do("click MapBehaviour.boxes[3]", "wait 2");
         Assert.Contains("MapBehaviour.eventBG: shown", screen);
