@@ -47,21 +47,21 @@ public partial class AllyBehaviour : MonoBehaviour
             // The spell is looked up by id in the roster. If that id is missing, FirstOrDefault
             // returns null and the spell.Id access below throws.
             var spell = InitManager.spellRoster.Where(p => p.Id == 50).FirstOrDefault();
-            var ataviable = InitManager.allies[TurnBehaviour.activeTurn];
-            var enemic = EnemyManager.enemies[target];
+            var ally = InitManager.allies[TurnBehaviour.activeTurn];
+            var enemy = EnemyManager.enemies[target];
             scriptGuiBehaviour.UpdateSpellInfo(spell.Id);
-            scriptActionBehaviour.AccuracyController(ataviable.Critical, ataviable.Accuracy + spell.Accuracy, enemic.Dodge);
+            scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, enemy.Dodge);
             // The attacker's min and max are scaled by BuffDmg and DebuffDmg as percentages:
             // MinDamage 20 with BuffDmg 50 and DebuffDmg 10 gives 20 + 10 - 2 = 28. The buff term
             // and the debuff term each truncate on their own.
-            dmg = scriptActionBehaviour.Damage(spell.Damage, ataviable.MinDamage + (ataviable.MinDamage * ataviable.BuffDmg / 100) - (ataviable.MinDamage * ataviable.DebuffDmg) / 100,
-                ataviable.MaxDamage + (ataviable.MaxDamage * ataviable.BuffDmg / 100) - (ataviable.MaxDamage * ataviable.DebuffDmg) / 100);
+            dmg = scriptActionBehaviour.Damage(spell.Damage, ally.MinDamage + (ally.MinDamage * ally.BuffDmg / 100) - (ally.MinDamage * ally.DebuffDmg) / 100,
+                ally.MaxDamage + (ally.MaxDamage * ally.BuffDmg / 100) - (ally.MaxDamage * ally.DebuffDmg) / 100);
             alliesAnimators[TurnBehaviour.activeTurn].SetBool("attack", true);
             if (scriptActionBehaviour.hit)
             {
                 ControlSpellSfx(TurnBehaviour.activeTurn,50,false);
                 //--Efecto de espada--//
-                if (ataviable.Id == 13)
+                if (ally.Id == 13)
                 {
                     // Spell effect animators are indexed by character slot, so enemy target t uses
                     // slot t + 4. The effect controller depends on which ally id is casting, and
@@ -70,7 +70,7 @@ public partial class AllyBehaviour : MonoBehaviour
                     spellsAnimators[target+4].runtimeAnimatorController = effectAnimations[30];
                 }
                 
-                else if (ataviable.Id == 54)
+                else if (ally.Id == 54)
                 {
                     spellsAnimators[target + 4].gameObject.SetActive(true);
                     spellsAnimators[target+4].runtimeAnimatorController = effectAnimations[59];
@@ -81,9 +81,9 @@ public partial class AllyBehaviour : MonoBehaviour
             // Damage after armor: with dmg 40, DebuffArmor 25 and BuffArmor 10 the enemy loses 40
             // + (10 - 4) = 46. Each product is divided by 100 separately with integer division, so
             // small values round down before the difference is taken.
-            enemic.Hp -= dmg +
-                             ((dmg * enemic.DebuffArmor) / 100 -
-                              (dmg * enemic.BuffArmor) / 100);
+            enemy.Hp -= dmg +
+                             ((dmg * enemy.DebuffArmor) / 100 -
+                              (dmg * enemy.BuffArmor) / 100);
 
             scriptGuiBehaviour.UpdateEnemyHP(target);
             
@@ -159,12 +159,12 @@ public partial class AllyBehaviour : MonoBehaviour
                     target = ActionBehaviour.targetProtector[target + 4] - 4;
                 }
                 var spell = InitManager.spellRoster.FirstOrDefault(p => p.Id == 51);
-                var ataviable = InitManager.allies[TurnBehaviour.activeTurn];
-                var enemic = EnemyManager.enemies[target];
+                var ally = InitManager.allies[TurnBehaviour.activeTurn];
+                var enemy = EnemyManager.enemies[target];
                 scriptGuiBehaviour.UpdateSpellInfo(spell.Id);
-                scriptActionBehaviour.AccuracyController(ataviable.Critical, ataviable.Accuracy + spell.Accuracy, enemic.Dodge);
-                dmg = scriptActionBehaviour.Damage(spell.Damage, ataviable.MinDamage + (ataviable.MinDamage * ataviable.BuffDmg / 100) - (ataviable.MinDamage * ataviable.DebuffDmg) / 100,
-                    ataviable.MaxDamage + (ataviable.MaxDamage * ataviable.BuffDmg / 100) - (ataviable.MaxDamage * ataviable.DebuffDmg) / 100);
+                scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, enemy.Dodge);
+                dmg = scriptActionBehaviour.Damage(spell.Damage, ally.MinDamage + (ally.MinDamage * ally.BuffDmg / 100) - (ally.MinDamage * ally.DebuffDmg) / 100,
+                    ally.MaxDamage + (ally.MaxDamage * ally.BuffDmg / 100) - (ally.MaxDamage * ally.DebuffDmg) / 100);
                 alliesAnimators[TurnBehaviour.activeTurn].SetBool("attack", true);
                 if (scriptActionBehaviour.hit)
                 {
@@ -175,7 +175,7 @@ public partial class AllyBehaviour : MonoBehaviour
 
                 // Health is reduced whether or not the hit landed, so a miss has to show up
                 // through the value Damage returned rather than by skipping this line.
-                enemic.Hp -= dmg + ((dmg * enemic.DebuffArmor) / 100 - (dmg * enemic.BuffArmor) / 100);
+                enemy.Hp -= dmg + ((dmg * enemy.DebuffArmor) / 100 - (dmg * enemy.BuffArmor) / 100);
                 scriptGuiBehaviour.UpdateEnemyHP(target);
                 ManageTexts(0, target + 4);
             }
@@ -199,11 +199,11 @@ public partial class AllyBehaviour : MonoBehaviour
                     target = ActionBehaviour.targetProtector[target + 4] - 4;
                 }
                 var spell = InitManager.spellRoster.FirstOrDefault(p => p.Id == 51);
-                var ataviable = InitManager.allies[TurnBehaviour.activeTurn];
-                var enemic = EnemyManager.enemies[target];
-                scriptActionBehaviour.AccuracyController(ataviable.Critical, ataviable.Accuracy + spell.Accuracy, enemic.Dodge);
-                dmg = scriptActionBehaviour.Damage(spell.Damage, ataviable.MinDamage + (ataviable.MinDamage * ataviable.BuffDmg / 100) - (ataviable.MinDamage * ataviable.DebuffDmg) / 100,
-                    ataviable.MaxDamage + (ataviable.MaxDamage * ataviable.BuffDmg / 100) - (ataviable.MaxDamage * ataviable.DebuffDmg) / 100);
+                var ally = InitManager.allies[TurnBehaviour.activeTurn];
+                var enemy = EnemyManager.enemies[target];
+                scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, enemy.Dodge);
+                dmg = scriptActionBehaviour.Damage(spell.Damage, ally.MinDamage + (ally.MinDamage * ally.BuffDmg / 100) - (ally.MinDamage * ally.DebuffDmg) / 100,
+                    ally.MaxDamage + (ally.MaxDamage * ally.BuffDmg / 100) - (ally.MaxDamage * ally.DebuffDmg) / 100);
                 alliesAnimators[TurnBehaviour.activeTurn].SetBool("attack", true);
                 if (scriptActionBehaviour.hit)
                 {
@@ -212,7 +212,7 @@ public partial class AllyBehaviour : MonoBehaviour
                     enemiesAnimators[target].SetBool("hurt", true);
                 }
 
-                enemic.Hp -= dmg + ((dmg * enemic.DebuffArmor) / 100 - (dmg * enemic.BuffArmor) / 100);
+                enemy.Hp -= dmg + ((dmg * enemy.DebuffArmor) / 100 - (dmg * enemy.BuffArmor) / 100);
                 scriptGuiBehaviour.UpdateEnemyHP(target);
                 ManageTexts(0, target + 4);
             }
@@ -231,11 +231,11 @@ public partial class AllyBehaviour : MonoBehaviour
                     target = ActionBehaviour.targetProtector[target + 4] - 4;
                 }
                 var spell = InitManager.spellRoster.FirstOrDefault(p => p.Id == 51);
-                var ataviable = InitManager.allies[TurnBehaviour.activeTurn];
-                var enemic = EnemyManager.enemies[target];
-                scriptActionBehaviour.AccuracyController(ataviable.Critical, ataviable.Accuracy + spell.Accuracy, enemic.Dodge);
-                dmg = scriptActionBehaviour.Damage(spell.Damage, ataviable.MinDamage + (ataviable.MinDamage * ataviable.BuffDmg / 100) - (ataviable.MinDamage * ataviable.DebuffDmg) / 100,
-                    ataviable.MaxDamage + (ataviable.MaxDamage * ataviable.BuffDmg / 100) - (ataviable.MaxDamage * ataviable.DebuffDmg) / 100);
+                var ally = InitManager.allies[TurnBehaviour.activeTurn];
+                var enemy = EnemyManager.enemies[target];
+                scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, enemy.Dodge);
+                dmg = scriptActionBehaviour.Damage(spell.Damage, ally.MinDamage + (ally.MinDamage * ally.BuffDmg / 100) - (ally.MinDamage * ally.DebuffDmg) / 100,
+                    ally.MaxDamage + (ally.MaxDamage * ally.BuffDmg / 100) - (ally.MaxDamage * ally.DebuffDmg) / 100);
                 alliesAnimators[TurnBehaviour.activeTurn].SetBool("attack", true);
                 if (scriptActionBehaviour.hit)
                 {
@@ -244,7 +244,7 @@ public partial class AllyBehaviour : MonoBehaviour
                     enemiesAnimators[target].SetBool("hurt", true);
                 }
 
-                enemic.Hp -= dmg + ((dmg * enemic.DebuffArmor) / 100 - (dmg * enemic.BuffArmor) / 100);
+                enemy.Hp -= dmg + ((dmg * enemy.DebuffArmor) / 100 - (dmg * enemy.BuffArmor) / 100);
                 scriptGuiBehaviour.UpdateEnemyHP(target);
                 ManageTexts(0, target + 4);
             }
@@ -331,11 +331,11 @@ public partial class AllyBehaviour : MonoBehaviour
             spellBlock.SetActive(true);
             RstAtkIndicators();
             var spell = InitManager.spellRoster.FirstOrDefault(p => p.Id == 52);
-            var ataviable = InitManager.allies[TurnBehaviour.activeTurn];
+            var ally = InitManager.allies[TurnBehaviour.activeTurn];
             scriptGuiBehaviour.UpdateSpellInfo(spell.Id);
             // A dodge of 0 is passed because the caster is the target, so only the caster's own
             // accuracy and critical values matter for the hit flag.
-            scriptActionBehaviour.AccuracyController(ataviable.Critical, ataviable.Accuracy + spell.Accuracy, 0);
+            scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, 0);
             // The value returned by Buff replaces BuffDmg outright rather than adding to it, and
             // this assignment runs even when hit is false.
             boost = scriptActionBehaviour.Buff(TurnBehaviour.activeTurn,spell.Boosting,"dmg");
@@ -357,20 +357,20 @@ public partial class AllyBehaviour : MonoBehaviour
                 }
                 
                 ControlSpellSfx(TurnBehaviour.activeTurn,52,false);
-                if (ataviable.Id == 13)
+                if (ally.Id == 13)
                 {
                     effectAnimators[TurnBehaviour.activeTurn].gameObject.SetActive(true);
                     effectAnimators[TurnBehaviour.activeTurn].runtimeAnimatorController = effectAnimations[32];
                 }
                 
-                else if (ataviable.Id == 54)
+                else if (ally.Id == 54)
                 {
                     effectAnimators[TurnBehaviour.activeTurn].gameObject.SetActive(true);
                     effectAnimators[TurnBehaviour.activeTurn].runtimeAnimatorController = effectAnimations[60];
                 }
             }
 
-            ataviable.BuffDmg = boost;
+            ally.BuffDmg = boost;
             // The attack-up icon goes on the caster's own slot.
             scriptActionBehaviour.ActiveStatesImage(TurnBehaviour.activeTurn, "AtkUp");
             
@@ -437,22 +437,22 @@ public partial class AllyBehaviour : MonoBehaviour
             }
             RstAtkIndicators();
             var spell = InitManager.spellRoster.Where(p => p.Id == 53).FirstOrDefault();
-            var ataviable = InitManager.allies[TurnBehaviour.activeTurn];
-            var enemic = EnemyManager.enemies[target];
+            var ally = InitManager.allies[TurnBehaviour.activeTurn];
+            var enemy = EnemyManager.enemies[target];
             scriptGuiBehaviour.UpdateSpellInfo(spell.Id);
-            scriptActionBehaviour.AccuracyController(ataviable.Critical, ataviable.Accuracy + spell.Accuracy, enemic.Dodge);
-            dmg = scriptActionBehaviour.Damage(spell.Damage, ataviable.MinDamage + (ataviable.MinDamage * ataviable.BuffDmg / 100) - (ataviable.MinDamage * ataviable.DebuffDmg) / 100,
-                ataviable.MaxDamage + (ataviable.MaxDamage * ataviable.BuffDmg / 100) - (ataviable.MaxDamage * ataviable.DebuffDmg) / 100);
+            scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, enemy.Dodge);
+            dmg = scriptActionBehaviour.Damage(spell.Damage, ally.MinDamage + (ally.MinDamage * ally.BuffDmg / 100) - (ally.MinDamage * ally.DebuffDmg) / 100,
+                ally.MaxDamage + (ally.MaxDamage * ally.BuffDmg / 100) - (ally.MaxDamage * ally.DebuffDmg) / 100);
             alliesAnimators[TurnBehaviour.activeTurn].SetBool("attack", true);
             if (scriptActionBehaviour.hit)
             {
                 ControlSpellSfx(TurnBehaviour.activeTurn,53,false);
-                if (ataviable.Id == 14)
+                if (ally.Id == 14)
                 {
                     spellsAnimators[target + 4].gameObject.SetActive(true);
                     spellsAnimators[target + 4].runtimeAnimatorController = effectAnimations[10];
                 }
-                else if (ataviable.Id == 56)
+                else if (ally.Id == 56)
                 {
                     spellsAnimators[target + 4].gameObject.SetActive(true);
                     spellsAnimators[target + 4].runtimeAnimatorController = effectAnimations[51];
@@ -462,9 +462,9 @@ public partial class AllyBehaviour : MonoBehaviour
             
             
 
-            enemic.Hp -= dmg +
-                             ((dmg * enemic.DebuffArmor) / 100 -
-                              (dmg * enemic.BuffArmor) / 100);
+            enemy.Hp -= dmg +
+                             ((dmg * enemy.DebuffArmor) / 100 -
+                              (dmg * enemy.BuffArmor) / 100);
 
             scriptGuiBehaviour.UpdateEnemyHP(target);
             

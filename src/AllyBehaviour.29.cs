@@ -51,24 +51,24 @@ public partial class AllyBehaviour : MonoBehaviour {
 
             RstAtkIndicators();
 
-            Spell scriptSpell = InitManager.spellRoster.Where(p => p.Id == 146).FirstOrDefault();
-            Ally scriptInitManager = InitManager.allies[TurnBehaviour.activeTurn];
-            Enemy scriptEnemyManager = EnemyManager.enemies[target];
+            Spell spell = InitManager.spellRoster.Where(p => p.Id == 146).FirstOrDefault();
+            Ally ally = InitManager.allies[TurnBehaviour.activeTurn];
+            Enemy enemy = EnemyManager.enemies[target];
 
-            scriptGuiBehaviour.UpdateSpellInfo(scriptSpell.Id);
+            scriptGuiBehaviour.UpdateSpellInfo(spell.Id);
 
             // This roll sets scriptActionBehaviour.hit, which the branch below reads. The caster's
             // accuracy plus the skill's accuracy is tested against the foe's dodge.
-            scriptActionBehaviour.AccuracyController(scriptInitManager.Critical, scriptInitManager.Accuracy + scriptSpell.Accuracy, scriptEnemyManager.Dodge);
+            scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, enemy.Dodge);
 
             // The caster's damage range is scaled by its buff and debuff percentages. For example,
             // MinDamage 20 with BuffDmg 25 and DebuffDmg 10 gives 20 + 5 - 2 = 23. MaxDamage is
             // treated the same way.
-            dmg = scriptActionBehaviour.Damage(scriptSpell.Damage, scriptInitManager.MinDamage + scriptInitManager.MinDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MinDamage * scriptInitManager.DebuffDmg / 100, scriptInitManager.MaxDamage + scriptInitManager.MaxDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MaxDamage * scriptInitManager.DebuffDmg / 100);
+            dmg = scriptActionBehaviour.Damage(spell.Damage, ally.MinDamage + ally.MinDamage * ally.BuffDmg / 100 - ally.MinDamage * ally.DebuffDmg / 100, ally.MaxDamage + ally.MaxDamage * ally.BuffDmg / 100 - ally.MaxDamage * ally.DebuffDmg / 100);
 
             // Armor debuffs raise the damage taken and armor buffs lower it. For example, dmg 40
             // with DebuffArmor 50 and BuffArmor 25 gives 40 + 20 - 10 = 50.
-            scriptEnemyManager.Hp -= dmg + dmg * scriptEnemyManager.DebuffArmor / 100 - dmg * scriptEnemyManager.BuffArmor / 100;
+            enemy.Hp -= dmg + dmg * enemy.DebuffArmor / 100 - dmg * enemy.BuffArmor / 100;
 
             scriptGuiBehaviour.UpdateEnemyHP(target);
 
@@ -84,7 +84,7 @@ public partial class AllyBehaviour : MonoBehaviour {
 
                 // This second roll uses the skill's state accuracy and no dodge. It overwrites
                 // hit, so from here on hit refers to the status roll, not the strike.
-                scriptActionBehaviour.AccuracyController(scriptInitManager.Critical, scriptInitManager.Accuracy + scriptSpell.StateAcc, 0);
+                scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.StateAcc, 0);
 
                 if (scriptActionBehaviour.hit){
                     // Quest progress only advances when both rolls succeed.
@@ -98,8 +98,8 @@ public partial class AllyBehaviour : MonoBehaviour {
 
                 // dmg is reused for the value returned by States. The strike damage has already
                 // been subtracted from Hp above, so it is not affected.
-                dmg = scriptActionBehaviour.States(target + 4, scriptSpell.StateDmg, scriptSpell.State, scriptSpell.turnsState);
-                scriptActionBehaviour.ActiveStatesImage(target + 4, scriptSpell.State);
+                dmg = scriptActionBehaviour.States(target + 4, spell.StateDmg, spell.State, spell.turnsState);
+                scriptActionBehaviour.ActiveStatesImage(target + 4, spell.State);
 
                 spellsAnimators[target + 4].gameObject.SetActive(true);
                 spellsAnimators[target + 4].runtimeAnimatorController = effectAnimations[6];
@@ -173,15 +173,15 @@ public partial class AllyBehaviour : MonoBehaviour {
 
             RstAtkIndicators();
 
-            Spell scriptSpell = InitManager.spellRoster.Where(p => p.Id == 147).FirstOrDefault();
-            Ally scriptInitManager = InitManager.allies[TurnBehaviour.activeTurn];
-            Enemy scriptEnemyManager = EnemyManager.enemies[target];
+            Spell spell = InitManager.spellRoster.Where(p => p.Id == 147).FirstOrDefault();
+            Ally ally = InitManager.allies[TurnBehaviour.activeTurn];
+            Enemy enemy = EnemyManager.enemies[target];
 
-            scriptGuiBehaviour.UpdateSpellInfo(scriptSpell.Id);
+            scriptGuiBehaviour.UpdateSpellInfo(spell.Id);
 
-            scriptActionBehaviour.AccuracyController(scriptInitManager.Critical, scriptInitManager.Accuracy + scriptSpell.Accuracy, scriptEnemyManager.Dodge);
+            scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, enemy.Dodge);
 
-            dmg = scriptActionBehaviour.Damage(scriptSpell.Damage, scriptInitManager.MinDamage + scriptInitManager.MinDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MinDamage * scriptInitManager.DebuffDmg / 100, scriptInitManager.MaxDamage + scriptInitManager.MaxDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MaxDamage * scriptInitManager.DebuffDmg / 100);
+            dmg = scriptActionBehaviour.Damage(spell.Damage, ally.MinDamage + ally.MinDamage * ally.BuffDmg / 100 - ally.MinDamage * ally.DebuffDmg / 100, ally.MaxDamage + ally.MaxDamage * ally.BuffDmg / 100 - ally.MaxDamage * ally.DebuffDmg / 100);
 
             alliesAnimators[TurnBehaviour.activeTurn].SetBool("attack", true);
 
@@ -205,7 +205,7 @@ public partial class AllyBehaviour : MonoBehaviour {
 
             // Hp is reduced with the armor values as they stand. The caster's own buff is applied
             // afterward.
-            scriptEnemyManager.Hp -= dmg + dmg * scriptEnemyManager.DebuffArmor / 100 - dmg * scriptEnemyManager.BuffArmor / 100;
+            enemy.Hp -= dmg + dmg * enemy.DebuffArmor / 100 - dmg * enemy.BuffArmor / 100;
 
             scriptGuiBehaviour.UpdateEnemyHP(target);
 
@@ -214,8 +214,8 @@ public partial class AllyBehaviour : MonoBehaviour {
             if (scriptActionBehaviour.hit){
                 // The damage buff goes on the caster's BuffDmg only after this hit's damage is
                 // worked out, so it affects later casts but not this one.
-                boost = scriptActionBehaviour.Buff(TurnBehaviour.activeTurn, scriptSpell.Boosting, "dmg");
-                scriptInitManager.BuffDmg = boost;
+                boost = scriptActionBehaviour.Buff(TurnBehaviour.activeTurn, spell.Boosting, "dmg");
+                ally.BuffDmg = boost;
                 scriptActionBehaviour.ActiveStatesImage(TurnBehaviour.activeTurn, "AtkUp");
             }
 
@@ -297,18 +297,18 @@ public partial class AllyBehaviour : MonoBehaviour {
                     target = ActionBehaviour.targetProtector[target + 4] - 4;
                 }
 
-                Spell scriptSpell = InitManager.spellRoster.Where(p => p.Id == 148).FirstOrDefault();
-                Ally scriptInitManager = InitManager.allies[TurnBehaviour.activeTurn];
-                Enemy scriptEnemyManager = EnemyManager.enemies[target];
+                Spell spell = InitManager.spellRoster.Where(p => p.Id == 148).FirstOrDefault();
+                Ally ally = InitManager.allies[TurnBehaviour.activeTurn];
+                Enemy enemy = EnemyManager.enemies[target];
 
-                scriptGuiBehaviour.UpdateSpellInfo(scriptSpell.Id);
+                scriptGuiBehaviour.UpdateSpellInfo(spell.Id);
 
                 // Each foe gets its own accuracy and damage roll. hit and dmg are overwritten
                 // block by block, so anything read after a block reflects the last foe that was
                 // processed.
-                scriptActionBehaviour.AccuracyController(scriptInitManager.Critical, scriptInitManager.Accuracy + scriptSpell.Accuracy, scriptEnemyManager.Dodge);
+                scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, enemy.Dodge);
 
-                dmg = scriptActionBehaviour.Damage(scriptSpell.Damage, scriptInitManager.MinDamage + scriptInitManager.MinDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MinDamage * scriptInitManager.DebuffDmg / 100, scriptInitManager.MaxDamage + scriptInitManager.MaxDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MaxDamage * scriptInitManager.DebuffDmg / 100);
+                dmg = scriptActionBehaviour.Damage(spell.Damage, ally.MinDamage + ally.MinDamage * ally.BuffDmg / 100 - ally.MinDamage * ally.DebuffDmg / 100, ally.MaxDamage + ally.MaxDamage * ally.BuffDmg / 100 - ally.MaxDamage * ally.DebuffDmg / 100);
 
                 // The caster's spell pose and the spell animator on its own slot are started once,
                 // in the first block. They are reset only in the first cleanup block.
@@ -323,15 +323,15 @@ public partial class AllyBehaviour : MonoBehaviour {
                     effectAnimators[target + 4].gameObject.SetActive(true);
                     effectAnimators[target + 4].runtimeAnimatorController = effectAnimations[78];
 
-                    if (scriptEnemyManager != null){
+                    if (enemy != null){
                         // Both debuffs come from the same Debuff value of the skill, once for
                         // damage and once for armor.
-                        debuff = scriptActionBehaviour.Debuff(target + 4, scriptSpell.Debuff, "dmg");
-                        debuff2 = scriptActionBehaviour.Debuff(target + 4, scriptSpell.Debuff, "armor");
-                        scriptEnemyManager.DebuffDmg = debuff;
+                        debuff = scriptActionBehaviour.Debuff(target + 4, spell.Debuff, "dmg");
+                        debuff2 = scriptActionBehaviour.Debuff(target + 4, spell.Debuff, "armor");
+                        enemy.DebuffDmg = debuff;
                         // DebuffArmor is set before the Hp subtraction below, so a successful hit
                         // already deals the extra damage from the new armor debuff.
-                        scriptEnemyManager.DebuffArmor = debuff2;
+                        enemy.DebuffArmor = debuff2;
                     }
 
                     scriptActionBehaviour.ActiveStatesImage(target + 4, "AtkDown");
@@ -342,7 +342,7 @@ public partial class AllyBehaviour : MonoBehaviour {
                 }
 
                 // When the hit fails, the foe's existing armor values are used.
-                scriptEnemyManager.Hp -= dmg + dmg * scriptEnemyManager.DebuffArmor / 100 - dmg * scriptEnemyManager.BuffArmor / 100;
+                enemy.Hp -= dmg + dmg * enemy.DebuffArmor / 100 - dmg * enemy.BuffArmor / 100;
 
                 scriptGuiBehaviour.UpdateEnemyHP(target);
 
@@ -366,15 +366,15 @@ public partial class AllyBehaviour : MonoBehaviour {
                     target = ActionBehaviour.targetProtector[target + 4] - 4;
                 }
 
-                Spell scriptSpell = InitManager.spellRoster.Where(p => p.Id == 148).FirstOrDefault();
-                Ally scriptInitManager = InitManager.allies[TurnBehaviour.activeTurn];
-                Enemy scriptEnemyManager = EnemyManager.enemies[target];
+                Spell spell = InitManager.spellRoster.Where(p => p.Id == 148).FirstOrDefault();
+                Ally ally = InitManager.allies[TurnBehaviour.activeTurn];
+                Enemy enemy = EnemyManager.enemies[target];
 
-                scriptGuiBehaviour.UpdateSpellInfo(scriptSpell.Id);
+                scriptGuiBehaviour.UpdateSpellInfo(spell.Id);
 
-                scriptActionBehaviour.AccuracyController(scriptInitManager.Critical, scriptInitManager.Accuracy + scriptSpell.Accuracy, scriptEnemyManager.Dodge);
+                scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, enemy.Dodge);
 
-                dmg = scriptActionBehaviour.Damage(scriptSpell.Damage, scriptInitManager.MinDamage + scriptInitManager.MinDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MinDamage * scriptInitManager.DebuffDmg / 100, scriptInitManager.MaxDamage + scriptInitManager.MaxDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MaxDamage * scriptInitManager.DebuffDmg / 100);
+                dmg = scriptActionBehaviour.Damage(spell.Damage, ally.MinDamage + ally.MinDamage * ally.BuffDmg / 100 - ally.MinDamage * ally.DebuffDmg / 100, ally.MaxDamage + ally.MaxDamage * ally.BuffDmg / 100 - ally.MaxDamage * ally.DebuffDmg / 100);
 
                 if (scriptActionBehaviour.hit){
 
@@ -383,11 +383,11 @@ public partial class AllyBehaviour : MonoBehaviour {
                     effectAnimators[target + 4].gameObject.SetActive(true);
                     effectAnimators[target + 4].runtimeAnimatorController = effectAnimations[78];
 
-                    if (scriptEnemyManager != null){
-                        debuff = scriptActionBehaviour.Debuff(target + 4, scriptSpell.Debuff, "dmg");
-                        debuff2 = scriptActionBehaviour.Debuff(target + 4, scriptSpell.Debuff, "armor");
-                        scriptEnemyManager.DebuffDmg = debuff;
-                        scriptEnemyManager.DebuffArmor = debuff2;
+                    if (enemy != null){
+                        debuff = scriptActionBehaviour.Debuff(target + 4, spell.Debuff, "dmg");
+                        debuff2 = scriptActionBehaviour.Debuff(target + 4, spell.Debuff, "armor");
+                        enemy.DebuffDmg = debuff;
+                        enemy.DebuffArmor = debuff2;
                     }
 
                     scriptActionBehaviour.ActiveStatesImage(target + 4, "AtkDown");
@@ -397,7 +397,7 @@ public partial class AllyBehaviour : MonoBehaviour {
                     
                 }
 
-                scriptEnemyManager.Hp -= dmg + dmg * scriptEnemyManager.DebuffArmor / 100 - dmg * scriptEnemyManager.BuffArmor / 100;
+                enemy.Hp -= dmg + dmg * enemy.DebuffArmor / 100 - dmg * enemy.BuffArmor / 100;
 
                 scriptGuiBehaviour.UpdateEnemyHP(target);
 
@@ -419,15 +419,15 @@ public partial class AllyBehaviour : MonoBehaviour {
                     target = ActionBehaviour.targetProtector[target + 4] - 4;
                 }
 
-                Spell scriptSpell = InitManager.spellRoster.Where(p => p.Id == 148).FirstOrDefault();
-                Ally scriptInitManager = InitManager.allies[TurnBehaviour.activeTurn];
-                Enemy scriptEnemyManager = EnemyManager.enemies[target];
+                Spell spell = InitManager.spellRoster.Where(p => p.Id == 148).FirstOrDefault();
+                Ally ally = InitManager.allies[TurnBehaviour.activeTurn];
+                Enemy enemy = EnemyManager.enemies[target];
 
-                scriptGuiBehaviour.UpdateSpellInfo(scriptSpell.Id);
+                scriptGuiBehaviour.UpdateSpellInfo(spell.Id);
 
-                scriptActionBehaviour.AccuracyController(scriptInitManager.Critical, scriptInitManager.Accuracy + scriptSpell.Accuracy, scriptEnemyManager.Dodge);
+                scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, enemy.Dodge);
 
-                dmg = scriptActionBehaviour.Damage(scriptSpell.Damage, scriptInitManager.MinDamage + scriptInitManager.MinDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MinDamage * scriptInitManager.DebuffDmg / 100, scriptInitManager.MaxDamage + scriptInitManager.MaxDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MaxDamage * scriptInitManager.DebuffDmg / 100);
+                dmg = scriptActionBehaviour.Damage(spell.Damage, ally.MinDamage + ally.MinDamage * ally.BuffDmg / 100 - ally.MinDamage * ally.DebuffDmg / 100, ally.MaxDamage + ally.MaxDamage * ally.BuffDmg / 100 - ally.MaxDamage * ally.DebuffDmg / 100);
 
                 if (scriptActionBehaviour.hit){
 
@@ -436,11 +436,11 @@ public partial class AllyBehaviour : MonoBehaviour {
                     effectAnimators[target + 4].gameObject.SetActive(true);
                     effectAnimators[target + 4].runtimeAnimatorController = effectAnimations[78];
 
-                    if (scriptEnemyManager != null){
-                        debuff = scriptActionBehaviour.Debuff(target + 4, scriptSpell.Debuff, "dmg");
-                        debuff2 = scriptActionBehaviour.Debuff(target + 4, scriptSpell.Debuff, "armor");
-                        scriptEnemyManager.DebuffDmg = debuff;
-                        scriptEnemyManager.DebuffArmor = debuff2;
+                    if (enemy != null){
+                        debuff = scriptActionBehaviour.Debuff(target + 4, spell.Debuff, "dmg");
+                        debuff2 = scriptActionBehaviour.Debuff(target + 4, spell.Debuff, "armor");
+                        enemy.DebuffDmg = debuff;
+                        enemy.DebuffArmor = debuff2;
                     }
 
                     scriptActionBehaviour.ActiveStatesImage(target + 4, "AtkDown");
@@ -450,7 +450,7 @@ public partial class AllyBehaviour : MonoBehaviour {
                     
                 }
 
-                scriptEnemyManager.Hp -= dmg + dmg * scriptEnemyManager.DebuffArmor / 100 - dmg * scriptEnemyManager.BuffArmor / 100;
+                enemy.Hp -= dmg + dmg * enemy.DebuffArmor / 100 - dmg * enemy.BuffArmor / 100;
 
                 scriptGuiBehaviour.UpdateEnemyHP(target);
 
@@ -472,15 +472,15 @@ public partial class AllyBehaviour : MonoBehaviour {
                     target = ActionBehaviour.targetProtector[target + 4] - 4;
                 }
 
-                Spell scriptSpell = InitManager.spellRoster.Where(p => p.Id == 148).FirstOrDefault();
-                Ally scriptInitManager = InitManager.allies[TurnBehaviour.activeTurn];
-                Enemy scriptEnemyManager = EnemyManager.enemies[target];
+                Spell spell = InitManager.spellRoster.Where(p => p.Id == 148).FirstOrDefault();
+                Ally ally = InitManager.allies[TurnBehaviour.activeTurn];
+                Enemy enemy = EnemyManager.enemies[target];
 
-                scriptGuiBehaviour.UpdateSpellInfo(scriptSpell.Id);
+                scriptGuiBehaviour.UpdateSpellInfo(spell.Id);
 
-                scriptActionBehaviour.AccuracyController(scriptInitManager.Critical, scriptInitManager.Accuracy + scriptSpell.Accuracy, scriptEnemyManager.Dodge);
+                scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, enemy.Dodge);
 
-                dmg = scriptActionBehaviour.Damage(scriptSpell.Damage, scriptInitManager.MinDamage + scriptInitManager.MinDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MinDamage * scriptInitManager.DebuffDmg / 100, scriptInitManager.MaxDamage + scriptInitManager.MaxDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MaxDamage * scriptInitManager.DebuffDmg / 100);
+                dmg = scriptActionBehaviour.Damage(spell.Damage, ally.MinDamage + ally.MinDamage * ally.BuffDmg / 100 - ally.MinDamage * ally.DebuffDmg / 100, ally.MaxDamage + ally.MaxDamage * ally.BuffDmg / 100 - ally.MaxDamage * ally.DebuffDmg / 100);
 
                 if (scriptActionBehaviour.hit){
 
@@ -489,11 +489,11 @@ public partial class AllyBehaviour : MonoBehaviour {
                     effectAnimators[target + 4].gameObject.SetActive(true);
                     effectAnimators[target + 4].runtimeAnimatorController = effectAnimations[78];
 
-                    if (scriptEnemyManager != null){
-                        debuff = scriptActionBehaviour.Debuff(target + 4, scriptSpell.Debuff, "dmg");
-                        debuff2 = scriptActionBehaviour.Debuff(target + 4, scriptSpell.Debuff, "armor");
-                        scriptEnemyManager.DebuffDmg = debuff;
-                        scriptEnemyManager.DebuffArmor = debuff2;
+                    if (enemy != null){
+                        debuff = scriptActionBehaviour.Debuff(target + 4, spell.Debuff, "dmg");
+                        debuff2 = scriptActionBehaviour.Debuff(target + 4, spell.Debuff, "armor");
+                        enemy.DebuffDmg = debuff;
+                        enemy.DebuffArmor = debuff2;
                     }
 
                     scriptActionBehaviour.ActiveStatesImage(target + 4, "AtkDown");
@@ -503,7 +503,7 @@ public partial class AllyBehaviour : MonoBehaviour {
                     
                 }
 
-                scriptEnemyManager.Hp -= dmg + dmg * scriptEnemyManager.DebuffArmor / 100 - dmg * scriptEnemyManager.BuffArmor / 100;
+                enemy.Hp -= dmg + dmg * enemy.DebuffArmor / 100 - dmg * enemy.BuffArmor / 100;
 
                 scriptGuiBehaviour.UpdateEnemyHP(target);
 
@@ -655,15 +655,15 @@ public partial class AllyBehaviour : MonoBehaviour {
 
             RstAtkIndicators();
 
-            Spell scriptSpell = InitManager.spellRoster.Where(p => p.Id == 149).FirstOrDefault();
-            Ally scriptInitManager = InitManager.allies[TurnBehaviour.activeTurn];
-            Enemy scriptEnemyManager = EnemyManager.enemies[target];
+            Spell spell = InitManager.spellRoster.Where(p => p.Id == 149).FirstOrDefault();
+            Ally ally = InitManager.allies[TurnBehaviour.activeTurn];
+            Enemy enemy = EnemyManager.enemies[target];
 
-            scriptGuiBehaviour.UpdateSpellInfo(scriptSpell.Id);
+            scriptGuiBehaviour.UpdateSpellInfo(spell.Id);
 
-            scriptActionBehaviour.AccuracyController(scriptInitManager.Critical, scriptInitManager.Accuracy + scriptSpell.Accuracy, scriptEnemyManager.Dodge);
+            scriptActionBehaviour.AccuracyController(ally.Critical, ally.Accuracy + spell.Accuracy, enemy.Dodge);
 
-            dmg = scriptActionBehaviour.Damage(scriptSpell.Damage, scriptInitManager.MinDamage + scriptInitManager.MinDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MinDamage * scriptInitManager.DebuffDmg / 100, scriptInitManager.MaxDamage + scriptInitManager.MaxDamage * scriptInitManager.BuffDmg / 100 - scriptInitManager.MaxDamage * scriptInitManager.DebuffDmg / 100);
+            dmg = scriptActionBehaviour.Damage(spell.Damage, ally.MinDamage + ally.MinDamage * ally.BuffDmg / 100 - ally.MinDamage * ally.DebuffDmg / 100, ally.MaxDamage + ally.MaxDamage * ally.BuffDmg / 100 - ally.MaxDamage * ally.DebuffDmg / 100);
 
             alliesAnimators[TurnBehaviour.activeTurn].SetBool("attack", true);
 
@@ -682,7 +682,7 @@ public partial class AllyBehaviour : MonoBehaviour {
 
             // Hp is always reduced here, whether or not the roll hit. How much comes off depends
             // on the dmg that Damage returned.
-            scriptEnemyManager.Hp -= dmg + dmg * scriptEnemyManager.DebuffArmor / 100 - dmg * scriptEnemyManager.BuffArmor / 100;
+            enemy.Hp -= dmg + dmg * enemy.DebuffArmor / 100 - dmg * enemy.BuffArmor / 100;
 
             scriptGuiBehaviour.UpdateEnemyHP(target);
 

@@ -182,39 +182,39 @@ public class BGBehaviour : MonoBehaviour
 
     string SelectedMap()
     {
-        int aux = 0;
+        int world = 0;
         
         // Ranges are inclusive at the top: 1-20 world 1, 21-40 world 2, 41-43 world 3, 44-63 world
         // 4, 64-66 world 5, 67-86 world 6. Zero or negative numbers also land in world 1; above 86
-        // aux stays 0.
+        // world stays 0.
         if(SelecMapManager.mapSelectedNum <= 20)
         {
-            aux = 1;
+            world = 1;
         } 
         else if (SelecMapManager.mapSelectedNum > 20 && SelecMapManager.mapSelectedNum <= 40)
         {
-            aux = 2;
+            world = 2;
         }
         else if (SelecMapManager.mapSelectedNum > 40 && SelecMapManager.mapSelectedNum <= 43)
         {
-            aux = 3;
+            world = 3;
         }
         else if (SelecMapManager.mapSelectedNum > 43 && SelecMapManager.mapSelectedNum <= 63)
         {
-            aux = 4;
+            world = 4;
         }
         else if (SelecMapManager.mapSelectedNum > 63 && SelecMapManager.mapSelectedNum <= 66)
         {
-            aux = 5;
+            world = 5;
         }
         else if (SelecMapManager.mapSelectedNum > 66 && SelecMapManager.mapSelectedNum <= 86)
         {
-            aux = 6;
+            world = 6;
         }
 
-        // When aux stays 0, mapSelected keeps its previous value, which Start has just reset to
+        // When world stays 0, mapSelected keeps its previous value, which Start has just reset to
         // empty, so ChangeBG matches no world and leaves the scene as authored.
-        switch (aux)
+        switch (world)
         {
             case 1:
                 mapSelected = "Montañas Olvidadas";

@@ -13,7 +13,7 @@ public partial class MapBehaviour : MonoBehaviour
         for (int i = 0; i < enemies; i++)
         {
             //enter event of enemies with id 1
-            bool onleen = false;
+            bool placed = false;
             int randomSlot;
 
             // Random.Range with ints excludes the max, so slots run from 1 to Length-3. With
@@ -21,7 +21,7 @@ public partial class MapBehaviour : MonoBehaviour
             // event.
             randomSlot = Random.Range(1, eventSlotsId.Length - 2);
 
-            while (!onleen)
+            while (!placed)
             {
                 // A slot is free only while it holds 0 and is not the boss slot, so an event is
                 // never placed twice in a slot and never lands on the boss.
@@ -29,7 +29,7 @@ public partial class MapBehaviour : MonoBehaviour
                 {
                     eventSlotsId[randomSlot] = 1;
 
-                    onleen = true;
+                    placed = true;
                 }
 
                 // A new slot is drawn even after a successful placement, but the loop ends right
@@ -42,19 +42,19 @@ public partial class MapBehaviour : MonoBehaviour
         for (int i = 0; i < items; i++)
         {
             //enter eventof items with id 2
-            bool onleen = false;
+            bool placed = false;
             int randomSlot;
 
             // Items use id 2, placed only after all enemies.
             randomSlot = Random.Range(1, eventSlotsId.Length - 2);
 
-            while (!onleen)
+            while (!placed)
             {
                 if (eventSlotsId[randomSlot] == 0 && randomSlot != bossSlot)
                 {
                     eventSlotsId[randomSlot] = 2;
 
-                    onleen = true;
+                    placed = true;
                 }
 
                 randomSlot = Random.Range(1, eventSlotsId.Length - 2);
@@ -65,19 +65,19 @@ public partial class MapBehaviour : MonoBehaviour
         for (int i = 0; i < traps; i++)
         {
             //enter even of traps with id 3
-            bool onleen = false;
+            bool placed = false;
             int randomSlot;
 
             // Traps use id 3.
             randomSlot = Random.Range(1, eventSlotsId.Length - 2);
 
-            while (!onleen)
+            while (!placed)
             {
                 if (eventSlotsId[randomSlot] == 0 && randomSlot != bossSlot)
                 {
                     eventSlotsId[randomSlot] = 3;
 
-                    onleen = true;
+                    placed = true;
                 }
 
                 randomSlot = Random.Range(1, eventSlotsId.Length - 2);
@@ -88,20 +88,20 @@ public partial class MapBehaviour : MonoBehaviour
         for (int i = 0; i < unknown; i++)
         {
             // enter event of unknown with id 4
-            bool onleen = false;
+            bool placed = false;
             int randomSlot;
 
             // Unknown events use id 4 and are placed last, so they are the most likely to need
             // several retries.
             randomSlot = Random.Range(1, eventSlotsId.Length - 2);
 
-            while (!onleen)
+            while (!placed)
             {
                 if (eventSlotsId[randomSlot] == 0 && randomSlot != bossSlot)
                 {
                     eventSlotsId[randomSlot] = 4;
 
-                    onleen = true;
+                    placed = true;
                 }
 
                 randomSlot = Random.Range(1, eventSlotsId.Length - 2);

@@ -122,15 +122,14 @@ public partial class MapBehaviour : MonoBehaviour
                         break;
                 }
                 //Bufo noCombatAfterEvent. Se mete le "0" cuando se entra por priemra vez numa mapa; si no, consultamos el valor de hechizo recuperado cuando "superas" un evento
-                int auxVar = 0;
                 // Every event buff starts at 0 for a new run.
-                DataBase.noCombatAfterEvent = auxVar;
-                DataBase.combatAfterEvent = auxVar;
-                DataBase.extraLoot = auxVar;
-                DataBase.healAfterLoot =auxVar;
-                DataBase.extraGold = auxVar;
-                DataBase.lessDmgTrap = auxVar;
-                DataBase.avoidTrap = auxVar;
+                DataBase.noCombatAfterEvent = 0;
+                DataBase.combatAfterEvent = 0;
+                DataBase.extraLoot = 0;
+                DataBase.healAfterLoot = 0;
+                DataBase.extraGold = 0;
+                DataBase.lessDmgTrap = 0;
+                DataBase.avoidTrap = 0;
 
                 DataBase.healingIncrease = 0;
                 // Each ally starts the run with no recorded death.
@@ -227,14 +226,13 @@ public partial class MapBehaviour : MonoBehaviour
                         break;
                 }
                 //Bufo noCombatAfterEvent. Se mete le "0" cuando se entra por priemra vez numa mapa; si no, consultamos el valor de hechizo recuperado cuando "superas" un evento
-                int auxVar = 0;
-                DataBase.noCombatAfterEvent = auxVar;
-                DataBase.combatAfterEvent = auxVar;
-                DataBase.extraLoot = auxVar;
-                DataBase.healAfterLoot =auxVar;
-                DataBase.extraGold = auxVar;
-                DataBase.lessDmgTrap = auxVar;
-                DataBase.avoidTrap = auxVar;
+                DataBase.noCombatAfterEvent = 0;
+                DataBase.combatAfterEvent = 0;
+                DataBase.extraLoot = 0;
+                DataBase.healAfterLoot = 0;
+                DataBase.extraGold = 0;
+                DataBase.lessDmgTrap = 0;
+                DataBase.avoidTrap = 0;
 
                 DataBase.healingIncrease = 0;
                 DataBase.alliesDeadOnce = new bool[4];
