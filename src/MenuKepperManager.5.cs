@@ -61,7 +61,7 @@ public partial class MenuKepperManager : MonoBehaviour
 
         // The selected hero is looked up by id in the roster. The experience and level code below
         // changes this same roster entry.
-        Ally ally = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.allyRoster, p => p.Id == allySlotIdTemp[allyIdTemp]));
+        Ally ally = InitManager.allyRoster.Where(p => p.Id == allySlotIdTemp[allyIdTemp]).FirstOrDefault();
 
         // Class names must match these strings exactly, including case. Any other class falls to
         // default, where no items are used.
@@ -79,9 +79,9 @@ public partial class MenuKepperManager : MonoBehaviour
                 {
                     // All three slots are non-zero here, so each id needs an entry in
                     // currencyRoster.
-                    Currency item1 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[0]));
-                    Currency item2 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[1]));
-                    Currency item3 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[2]));
+                    Currency item1 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[0]).FirstOrDefault();
+                    Currency item2 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[1]).FirstOrDefault();
+                    Currency item3 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[2]).FirstOrDefault();
 
                     // The bonus adds half the summed experience, rounded down by integer division.
                     // For example, items worth 10, 20 and 30 give 60 + 30 = 90, and items worth 5,
@@ -102,19 +102,19 @@ public partial class MenuKepperManager : MonoBehaviour
                     // bonus and uses up one unit.
                     if (itemIdSlotTraining[0] != 0)
                     {
-                        Currency item1 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[0]));
+                        Currency item1 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[0]).FirstOrDefault();
                         ally.Experience += item1.Experience;
                         DataBase.currency[itemIdSlotTraining[0]] -= 1;
                     }
                     if (itemIdSlotTraining[1] != 0)
                     {
-                        Currency item2 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[1]));
+                        Currency item2 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[1]).FirstOrDefault();
                         ally.Experience += item2.Experience;
                         DataBase.currency[itemIdSlotTraining[1]] -= 1;
                     }
                     if (itemIdSlotTraining[2] != 0)
                     {
-                        Currency item3 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[2]));
+                        Currency item3 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[2]).FirstOrDefault();
                         ally.Experience += item3.Experience;
                         DataBase.currency[itemIdSlotTraining[2]] -= 1;
                     }
@@ -129,9 +129,9 @@ public partial class MenuKepperManager : MonoBehaviour
                     itemIdSlotTraining[0] == 62 && itemIdSlotTraining[1] == 63 && itemIdSlotTraining[2] == 64 ||
                     itemIdSlotTraining[0] == 66 && itemIdSlotTraining[1] == 67 && itemIdSlotTraining[2] == 68)
                 {
-                    Currency item1 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[0]));
-                    Currency item2 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[1]));
-                    Currency item3 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[2]));
+                    Currency item1 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[0]).FirstOrDefault();
+                    Currency item2 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[1]).FirstOrDefault();
+                    Currency item3 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[2]).FirstOrDefault();
 
                     ally.Experience += item1.Experience +
                        item2.Experience + item3.Experience +
@@ -146,19 +146,19 @@ public partial class MenuKepperManager : MonoBehaviour
                 {
                     if (itemIdSlotTraining[0] != 0)
                     {
-                        Currency item1 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[0]));
+                        Currency item1 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[0]).FirstOrDefault();
                         ally.Experience += item1.Experience;
                         DataBase.currency[itemIdSlotTraining[0]] -= 1;
                     }
                     if (itemIdSlotTraining[1] != 0)
                     {
-                        Currency item2 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[1]));
+                        Currency item2 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[1]).FirstOrDefault();
                         ally.Experience += item2.Experience;
                         DataBase.currency[itemIdSlotTraining[1]] -= 1;
                     }
                     if (itemIdSlotTraining[2] != 0)
                     {
-                        Currency item3 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[2]));
+                        Currency item3 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[2]).FirstOrDefault();
                         ally.Experience += item3.Experience;
                         DataBase.currency[itemIdSlotTraining[2]] -= 1;
                     }
@@ -173,9 +173,9 @@ public partial class MenuKepperManager : MonoBehaviour
                     itemIdSlotTraining[0] == 62 && itemIdSlotTraining[1] == 63 && itemIdSlotTraining[2] == 64 ||
                      itemIdSlotTraining[0] == 66 && itemIdSlotTraining[1] == 67 && itemIdSlotTraining[2] == 68)
                 {
-                    Currency item1 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[0]));
-                    Currency item2 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[1]));
-                    Currency item3 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[2]));
+                    Currency item1 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[0]).FirstOrDefault();
+                    Currency item2 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[1]).FirstOrDefault();
+                    Currency item3 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[2]).FirstOrDefault();
 
                     ally.Experience += item1.Experience +
                        item2.Experience + item3.Experience +
@@ -190,19 +190,19 @@ public partial class MenuKepperManager : MonoBehaviour
                 {
                     if (itemIdSlotTraining[0] != 0)
                     {
-                        Currency item1 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[0]));
+                        Currency item1 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[0]).FirstOrDefault();
                         ally.Experience += item1.Experience;
                         DataBase.currency[itemIdSlotTraining[0]] -= 1;
                     }
                     if (itemIdSlotTraining[1] != 0)
                     {
-                        Currency item2 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[1]));
+                        Currency item2 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[1]).FirstOrDefault();
                         ally.Experience += item2.Experience;
                         DataBase.currency[itemIdSlotTraining[1]] -= 1;
                     }
                     if (itemIdSlotTraining[2] != 0)
                     {
-                        Currency item3 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[2]));
+                        Currency item3 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[2]).FirstOrDefault();
                         ally.Experience += item3.Experience;
                         DataBase.currency[itemIdSlotTraining[2]] -= 1;
                     }
@@ -217,9 +217,9 @@ public partial class MenuKepperManager : MonoBehaviour
                     itemIdSlotTraining[0] == 62 && itemIdSlotTraining[1] == 63 && itemIdSlotTraining[2] == 64 ||
                     itemIdSlotTraining[0] == 66 && itemIdSlotTraining[1] == 67 && itemIdSlotTraining[2] == 68)
                 {
-                    Currency item1 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[0]));
-                    Currency item2 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[1]));
-                    Currency item3 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[2]));
+                    Currency item1 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[0]).FirstOrDefault();
+                    Currency item2 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[1]).FirstOrDefault();
+                    Currency item3 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[2]).FirstOrDefault();
 
                     ally.Experience += item1.Experience +
                        item2.Experience + item3.Experience +
@@ -234,19 +234,19 @@ public partial class MenuKepperManager : MonoBehaviour
                 {
                     if (itemIdSlotTraining[0] != 0)
                     {
-                        Currency item1 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[0]));
+                        Currency item1 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[0]).FirstOrDefault();
                         ally.Experience += item1.Experience;
                         DataBase.currency[itemIdSlotTraining[0]] -= 1;
                     }
                     if (itemIdSlotTraining[1] != 0)
                     {
-                        Currency item2 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[1]));
+                        Currency item2 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[1]).FirstOrDefault();
                         ally.Experience += item2.Experience;
                         DataBase.currency[itemIdSlotTraining[1]] -= 1;
                     }
                     if (itemIdSlotTraining[2] != 0)
                     {
-                        Currency item3 = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.currencyRoster, p => p.Id == itemIdSlotTraining[2]));
+                        Currency item3 = InitManager.currencyRoster.Where(p => p.Id == itemIdSlotTraining[2]).FirstOrDefault();
                         ally.Experience += item3.Experience;
                         DataBase.currency[itemIdSlotTraining[2]] -= 1;
                     }
@@ -311,9 +311,9 @@ public partial class MenuKepperManager : MonoBehaviour
 
             for (int i = 0; i < DataBase.allySlotId.Length; i++)
             {
-                if (System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.allyRoster, p => p.Id == DataBase.allySlotId[i])) != null)
+                if (InitManager.allyRoster.Where(p => p.Id == DataBase.allySlotId[i]).FirstOrDefault() != null)
                 {
-                    acc += System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.allyRoster, p => p.Id == DataBase.allySlotId[i])).Level;
+                    acc += InitManager.allyRoster.Where(p => p.Id == DataBase.allySlotId[i]).FirstOrDefault().Level;
                 }
             }
 
@@ -342,8 +342,8 @@ public partial class MenuKepperManager : MonoBehaviour
             {
                 // The null test comes first, so the Level read is never reached for an id missing
                 // from the roster.
-                if (System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.allyRoster, p => p.Id == DataBase.allySlotId[i])) != null &&
-                    System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.allyRoster, p => p.Id == DataBase.allySlotId[i])).Level >= 10)
+                if (InitManager.allyRoster.Where(p => p.Id == DataBase.allySlotId[i]).FirstOrDefault() != null &&
+                    InitManager.allyRoster.Where(p => p.Id == DataBase.allySlotId[i]).FirstOrDefault().Level >= 10)
                 {
                     ach += 1;
                 }
@@ -364,8 +364,8 @@ public partial class MenuKepperManager : MonoBehaviour
 
             for (int i = 0; i < DataBase.allySlotId.Length; i++)
             {
-                if (System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.allyRoster, p => p.Id == DataBase.allySlotId[i])) != null &&
-                    System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.allyRoster, p => p.Id == DataBase.allySlotId[i])).Level >= 20)
+                if (InitManager.allyRoster.Where(p => p.Id == DataBase.allySlotId[i]).FirstOrDefault() != null &&
+                    InitManager.allyRoster.Where(p => p.Id == DataBase.allySlotId[i]).FirstOrDefault().Level >= 20)
                 {
                     and += 1;
                 }
@@ -386,9 +386,9 @@ public partial class MenuKepperManager : MonoBehaviour
 
             for (int i = 0; i < DataBase.allySlotId.Length; i++)
             {
-                if (System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.allyRoster, p => p.Id == DataBase.allySlotId[i])) != null)
+                if (InitManager.allyRoster.Where(p => p.Id == DataBase.allySlotId[i]).FirstOrDefault() != null)
                 {
-                    arm += System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.allyRoster, p => p.Id == DataBase.allySlotId[i])).Level;
+                    arm += InitManager.allyRoster.Where(p => p.Id == DataBase.allySlotId[i]).FirstOrDefault().Level;
                 }
             }
 
@@ -414,8 +414,8 @@ public partial class MenuKepperManager : MonoBehaviour
 
             for (int i = 0; i < DataBase.allySlotId.Length; i++)
             {
-                if (System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.allyRoster, p => p.Id == DataBase.allySlotId[i])) != null &&
-                    System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.allyRoster, p => p.Id == DataBase.allySlotId[i])).Level >= 50)
+                if (InitManager.allyRoster.Where(p => p.Id == DataBase.allySlotId[i]).FirstOrDefault() != null &&
+                    InitManager.allyRoster.Where(p => p.Id == DataBase.allySlotId[i]).FirstOrDefault().Level >= 50)
                 {
                     bgm += 1;
                 }
@@ -437,7 +437,7 @@ public partial class MenuKepperManager : MonoBehaviour
     public void ButtonCancelTraining()
     {
         //capturo el personaje seleccionado
-        Ally ally = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Where(InitManager.allyRoster, p => p.Id == allySlotIdTemp[allyIdTemp]));
+        Ally ally = InitManager.allyRoster.Where(p => p.Id == allySlotIdTemp[allyIdTemp]).FirstOrDefault();
         //vacio los slots de entrenamiento
         itemIdSlotTraining[0] = 0;
         itemIdSlotTraining[1] = 0;
